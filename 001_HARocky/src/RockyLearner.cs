@@ -385,7 +385,7 @@ namespace HARocky
                 {
                     // Only the lower bound is used. A threshold covers its own bucket and every
                     // bucket above it.
-                    MetricRange MR = new MetricRange(MetricRange.Comparator.GreaterThanEqualTo,
+                    MetricRange MR = new MetricRange(MetricRange.Comparator.gte,
                         ((Bucket)Buckets[BucketCounter]).LowerValue);
                     Threshold newThresh = new Threshold(MetricName, MR);
                     Thresholds.Add(newThresh);

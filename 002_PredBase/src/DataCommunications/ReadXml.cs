@@ -508,9 +508,8 @@ namespace PredBase.DataCommunications
 
 			if ((metName.Length == 0) || (metVal.Length == 0)) { throw new Exception("Malformed XML Document"); }
 
-			// Double.Parse and DateTime.Parse below use the current culture, so the same file can
-			// parse differently on machines with other decimal or date formats.
-			Metric retVal = new Metric(metName, Double.Parse(metVal));
+			// XmlConvert reads the culture-independent form that WriteXml writes, INF included.
+			Metric retVal = new Metric(metName, XmlConvert.ToDouble(metVal));
 
 			return retVal;
 		}

@@ -9,7 +9,6 @@ using HARocky;
 using PredBase.Classes;
 using PredBase.DataCommunications;
 using PredBase.Tokenizer;
-using ProductLine;
 using PredInterface.Config;
 using PredInterface.Forms;
 
@@ -501,11 +500,11 @@ namespace PredInterface.Classes
 			detailsScreen.rtbDetails.AppendText("Module Location: " + m.FilePath + Environment.NewLine);
 			detailsScreen.rtbDetails.AppendText("Risk Level: ");
 			// Any risk value other than High or Medium is printed as Low.
-			if (m.Risk == PredBase.Classes.RiskLevels.High)
+			if (m.Risk == (int)PredBase.Classes.RiskLevels.RiskLevel.High)
 			{
 				detailsScreen.rtbDetails.AppendText("High");
 			} 
-			else if (m.Risk == PredBase.Classes.RiskLevels.Medium)
+			else if (m.Risk == (int)PredBase.Classes.RiskLevels.RiskLevel.Medium)
 			{
 				detailsScreen.rtbDetails.AppendText("Medium");
 			} 
@@ -524,11 +523,11 @@ namespace PredInterface.Classes
 				{
 					detailsScreen.rtbDetails.AppendText(metric.Name + ": " + metric.MetricValue.ToString("f"));
 
-					if (metric.Risk == PredBase.Classes.RiskLevels.High)
+					if (metric.Risk == (int)PredBase.Classes.RiskLevels.RiskLevel.High)
 					{
 						detailsScreen.rtbDetails.AppendText("**");
 					} 
-					else if (metric.Risk ==PredBase.Classes.RiskLevels.Medium)
+					else if (metric.Risk ==(int)PredBase.Classes.RiskLevels.RiskLevel.Medium)
 					{
 						detailsScreen.rtbDetails.AppendText("*");
 					}
@@ -978,6 +977,7 @@ namespace PredInterface.Classes
 			if (felt)
 			{
 				ProgressScreen progressScreen = new ProgressScreen(learner);
+				progressScreen.ShowDialog();
 				if (!progressScreen.Cancelled)
 				{
 					// Storing new thresholds marks them valid and stamps the run time. Both are

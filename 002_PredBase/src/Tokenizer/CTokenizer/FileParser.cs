@@ -3,7 +3,6 @@ using System.IO;
 using system = System;
 using System.Collections;
 using PredBase;
-using PredBase.Utilities;
 
 namespace PredBase.Tokenizer.CTokenizer
 {
