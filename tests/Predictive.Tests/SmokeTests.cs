@@ -1,4 +1,5 @@
 using PredBase.Classes;
+using PredInterface.Forms;
 using Xunit;
 
 namespace Predictive.Tests
@@ -6,9 +7,11 @@ namespace Predictive.Tests
     public class SmokeTests
     {
         [Fact]
-        public void Operator_parses()
+        public void Forms_load_icons()
         {
-            Assert.Equal(">=", RelationalOperator.Parse(">=").ToString());
+            Details d = new Details(null, null);
+            Assert.NotNull(d.Icon);
+            d.Dispose();
         }
     }
 }
