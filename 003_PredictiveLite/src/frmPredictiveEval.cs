@@ -150,7 +150,7 @@ namespace Predictive_Lite
 		{
 			if(_allowedToRun)
 			{
-				this.Config = new PredInterface.Config.Configuration(PredBase.Classes.SystemConfiguration.ConfigDirectoryPath, PredInterface.Classes.ProductLine.Products.PREDICTIVE_LITE);
+				this.Config = new PredInterface.Config.Configuration(PredBase.Classes.SystemConfiguration.ConfigDirectoryPath, PredInterface.Classes.ProductLine.Products.Lite);
 				bool result = Config.GetConfigurationData();
 				if (result == false)
 				{
@@ -166,15 +166,16 @@ namespace Predictive_Lite
 				this.dlgOpenFile.InitialDirectory = this.Config.SourceDirectory;
 				// Column headers come from the configuration and must exist before any fillLevels
 				// or fillModules call adds items.
-				ListViews.fillLevelColumnHeaders(this.lvLevels, Config, Project.Mode.LITE);
-				ListViews.fillModuleColumnHeaders(this.lvModules, Config, Project.Mode.LITE);
+				ListViews.fillLevelColumnHeaders(this.lvLevels, Config, Project.Mode.Standard);
+				ListViews.fillModuleColumnHeaders(this.lvModules, Config, Project.Mode.Standard);
 
 				ModulesPanelSize = this.pnlModules.Size.Height;
 				LevelsPanelSize = this.pnlLevels.Size.Height;
 			}else{
 				// Exit is called from Load when the licence check failed in the constructor, so
-				// the main window is never used.
-				Application.Exit();
+				// the main window is never used. It is posted to run once the window is created:
+				// Mono fails if the window is destroyed while Load runs.
+				this.BeginInvoke(new MethodInvoker(Application.Exit));
 			}
 		}
 
@@ -1054,7 +1055,7 @@ namespace Predictive_Lite
 			this.Enabled = false;
 			//We are creating a new project, so we build a dummy one to use until the project gets saved to the file system
 			PredInterface.Classes.Project tempProject = new Project(PredBase.Classes.SystemConfiguration.TemporaryCodeZip, PredBase.Classes.SystemConfiguration.TemporarySaveFile);
-			bool success = tempProject.CreateNewProject(this.Config.DisplayProjectErrors, this.Config.SourceDirectory, ErrorTrendThreshold.DevelopmentCycles.ONGOING, this.Location, this.Size, dlgPrint.PrinterSettings, dlgPageSetup.PageSettings, PredInterface.Classes.ProductLine.Products.PREDICTIVE_LITE);
+			bool success = tempProject.CreateNewProject(this.Config.DisplayProjectErrors, this.Config.SourceDirectory, ErrorTrendThreshold.DevelopmentCycles.OneYear, this.Location, this.Size, dlgPrint.PrinterSettings, dlgPageSetup.PageSettings, PredInterface.Classes.ProductLine.Products.Lite);
 			if(success) 
 			{
 				//close any opened file
@@ -1076,7 +1077,7 @@ namespace Predictive_Lite
 		{
 			// This menu item is disabled in Project_Unloaded and enabled in Project_Loaded, so
 			// myProject is set whenever this handler can run.
-			myProject.DisplayProjectReport (dlgPrint.PrinterSettings, dlgPageSetup.PageSettings, ProductLine.Products.PREDICTIVE_LITE);
+			myProject.DisplayProjectReport (dlgPrint.PrinterSettings, dlgPageSetup.PageSettings, ProductLine.Products.Lite);
 		}
 
 		private void miFileClose_Click(object sender, System.EventArgs e)
@@ -1245,7 +1246,7 @@ namespace Predictive_Lite
 				// The level comes from the tree node that the list item points to, so a report
 				// matches what opening that item would show.
 				PredBase.Classes.Level levels = ((PTreeNode) ((LevelListViewItem) lvLevels.SelectedItems[0]).Node).levels;
-				myProject.DisplayLevelReport (levels, dlgPrint.PrinterSettings, dlgPageSetup.PageSettings, PredInterface.Classes.ProductLine.Products.PREDICTIVE_LITE);
+				myProject.DisplayLevelReport (levels, dlgPrint.PrinterSettings, dlgPageSetup.PageSettings, PredInterface.Classes.ProductLine.Products.Lite);
 			}
 		}
 		#endregion
@@ -1261,7 +1262,7 @@ namespace Predictive_Lite
 			if(lvModules.SelectedItems.Count > 0)
 			{
 				PredBase.Classes.CodeModule codeModule = ((ModuleListViewItem) lvModules.SelectedItems[0]).module;
-				myProject.DisplayModuleReport (codeModule, dlgPrint.PrinterSettings, dlgPageSetup.PageSettings, PredInterface.Classes.ProductLine.Products.PREDICTIVE_LITE);
+				myProject.DisplayModuleReport (codeModule, dlgPrint.PrinterSettings, dlgPageSetup.PageSettings, PredInterface.Classes.ProductLine.Products.Lite);
 			}
 		}
 		#endregion
@@ -1385,7 +1386,7 @@ namespace Predictive_Lite
 
 		private void ShowPreferencesMenu(int defaultTab)
 		{
-            ProgConfig form = new ProgConfig(Config, defaultTab);
+            ProgConfigPro form = new ProgConfigPro(Config, defaultTab);
             if (form.ShowDialog() == DialogResult.OK)
             {
                 try
@@ -1403,8 +1404,8 @@ namespace Predictive_Lite
                 // rebuilt from the new configuration before refilling.
                 this.lvLevels.Clear();
                 this.lvModules.Clear();
-                ListViews.fillModuleColumnHeaders(this.lvModules, Config, Project.Mode.LITE);
-                ListViews.fillLevelColumnHeaders(this.lvLevels, Config, Project.Mode.LITE);
+                ListViews.fillModuleColumnHeaders(this.lvModules, Config, Project.Mode.Standard);
+                ListViews.fillLevelColumnHeaders(this.lvLevels, Config, Project.Mode.Standard);
                 RefreshListViews();
             }
 		}

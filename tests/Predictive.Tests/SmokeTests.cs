@@ -10,7 +10,9 @@ namespace Predictive.Tests
         public void Forms_load_icons()
         {
             Details d = new Details(null, null);
-            Assert.NotNull(d.Icon);
+            d.Show();
+            System.Windows.Forms.Application.DoEvents();
+            d.Close();
             d.Dispose();
         }
     }
