@@ -67,19 +67,10 @@ namespace Predictive.Tests
             });
         }
 
+        /// <summary>Accepts the print dialog for the default printer.</summary>
         public Dialogs OnPrint()
         {
-            return Add(f => f.Text == "Print", f =>
-            {
-                foreach (Control c in All(f))
-                {
-                    if (c is CheckBox && c.Text == "Print to fil&e") ((CheckBox)c).Checked = true;
-                }
-                foreach (Control c in All(f))
-                {
-                    if (c is Button && c.Text == "OK") ((Button)c).PerformClick();
-                }
-            });
+            return Add(f => f.Text == "Print" && f.AcceptButton != null, f => ((Button)f.AcceptButton).PerformClick());
         }
 
         private Dialogs Add(Predicate<Form> match, Action<Form> answer)

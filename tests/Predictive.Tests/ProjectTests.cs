@@ -196,21 +196,47 @@ namespace Predictive.Tests
             Assert.Equal("add(int a, int b)\n" + TestTree.AddBody, ((string)_details[4]).Replace("\r", ""));
         }
 
+        /// <summary>Printing needs the PDF printer that .ci/printer.sh sets up; pages land in ~/PDF.</summary>
         [Fact]
-        public void Details_saves_and_copies_its_text()
+        public void Details_saves_copies_and_prints_its_text()
         {
             Project p = Created();
+            string pdfs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
+            DateTime start = DateTime.Now.AddSeconds(-1);
             _dialogs.On<Details>(d =>
             {
                 d.Menu.MenuItems[1].PerformClick();
                 _details.Add(Clipboard.GetText());
                 d.Menu.MenuItems[0].PerformClick();
+                d.Menu.MenuItems[2].PerformClick();
                 d.Menu.MenuItems[3].PerformClick();
-            }).OnFileDialog(Work("report.txt"));
+            }).OnFileDialog(Work("report.txt")).OnPrint();
             p.DisplayProjectReport(Printer, Page, ProductLine.Products.Lite);
+            Assert.True(_dialogs.AllAnswered);
             string[] saved = File.ReadAllLines(Work("report.txt"));
             Assert.Equal("Project Name: Demo", saved[0]);
             Assert.Equal(string.Join(Environment.NewLine, saved) + Environment.NewLine, (string)_details[0]);
+
+            string printed = "";
+            for (int i = 0; i < 100 && !printed.Contains("Project Name: Demo"); i++)
+            {
+                System.Threading.Thread.Sleep(100);
+                foreach (string pdf in Directory.Exists(pdfs) ? Directory.GetFiles(pdfs, "*.pdf") : new string[0])
+                {
+                    if (File.GetLastWriteTime(pdf) >= start && new FileInfo(pdf).Length > 0) printed += Run("pdftotext", "\"" + pdf + "\" -");
+                }
+            }
+            Assert.Contains("Project Name: Demo", printed);
+        }
+
+        static string Run(string file, string args)
+        {
+            using (System.Diagnostics.Process run = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }))
+            {
+                string output = run.StandardOutput.ReadToEnd();
+                run.WaitForExit();
+                return output;
+            }
         }
 
         [Fact]

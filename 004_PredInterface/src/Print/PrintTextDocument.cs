@@ -33,8 +33,7 @@ namespace PredInterface.Print
 		}
 
 		/// <summary>
-		/// Draws as many lines as fit between the top and bottom margins; a line wider than the
-		/// margins is cut at the right margin.
+		/// Draws as many lines as fit between the top and bottom margins, at the left margin.
 		/// </summary>
 		protected override void OnPrintPage(PrintPageEventArgs e)
 		{
@@ -45,7 +44,7 @@ namespace PredInterface.Print
 
 			while (_nextLine < _lines.Length && (y + lineHeight <= bounds.Bottom || y == bounds.Top))
 			{
-				e.Graphics.DrawString(_lines[_nextLine], _font, Brushes.Black, new RectangleF(bounds.Left, y, bounds.Width, lineHeight));
+				e.Graphics.DrawString(_lines[_nextLine], _font, Brushes.Black, bounds.Left, y);
 				y += lineHeight;
 				_nextLine++;
 			}
