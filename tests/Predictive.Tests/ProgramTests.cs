@@ -241,5 +241,18 @@ namespace Predictive.Tests
                 Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", null);
             }
         }
+
+        [Fact]
+        public void About_shows_the_version()
+        {
+            string version = null;
+            _dialogs.On<Predictive_Lite.About>(a =>
+            {
+                version = a.Controls.Find("lblVersion", true)[0].Text;
+                Dialogs.Click(a, "btnOK");
+            });
+            Assert.Equal(DialogResult.OK, new Predictive_Lite.About().ShowDialog());
+            Assert.Equal("Version " + typeof(Predictive_Lite.About).Assembly.GetName().Version, version);
+        }
     }
 }

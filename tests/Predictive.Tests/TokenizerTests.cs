@@ -107,6 +107,10 @@ namespace Predictive.Tests
         [InlineData("{ if (x) return(1); return 2; }", "Multiple Returns", 1)]
         [InlineData("{\n/* a\n b */\n}", "Lines Of Comment", 2)]
         [InlineData("{\n/* a\n b */\n}", "Characters Of Comment", 6)]
+        [InlineData("{\n/* a *\n b */\n}", "Lines Of Comment", 2)]
+        [InlineData("{\n/* a *b **/\n}", "Characters Of Comment", 7)]
+        [InlineData("{ /* a **/ if (x) y = 1; }", "Cyclomatic Complexity", 2)]
+        [InlineData("{ /***/ y = 1; }", "Total Operands", 2)]
         [InlineData("{ x(); }", "Effort", 0)]
         [InlineData("{ }", "Ratio Of Comment To Code", 0)]
         public void ModuleParser_metric(string body, string metric, double expected)

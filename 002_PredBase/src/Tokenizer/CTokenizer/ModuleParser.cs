@@ -346,6 +346,7 @@ namespace PredBase.Tokenizer.CTokenizer
 								c = _myModule.Data[i];
 								if (c.Equals('/'))
 									break;
+								i--; // the next character is looked at again: it may start the closing "*/"
 							}
 						}
 						if (numNodes == -1)
@@ -529,6 +530,7 @@ namespace PredBase.Tokenizer.CTokenizer
 								c = _myModule.Data[i];
 								if (c.Equals('/'))
 									break;
+								i--; // the next character is looked at again: it may start the closing "*/"
 							}
 						}
 						if (status == -1)
@@ -542,8 +544,7 @@ namespace PredBase.Tokenizer.CTokenizer
 
 		/// <summary>
 		/// Counts the characters inside comments, excluding the delimiters. Inside a block comment,
-		/// a '*' that does not close the comment adds 2, covering both the '*' and the character
-		/// after it.
+		/// a '*' that does not close the comment counts as one character.
 		/// </summary>
 		private int CalcCchars()
 		{
@@ -609,7 +610,8 @@ namespace PredBase.Tokenizer.CTokenizer
 								c = _myModule.Data[i];
 								if (c.Equals('/'))
 									break;
-								counter += 2;
+								i--; // the next character is looked at again: it may start the closing "*/"
+								counter++;
 							}
 							else
 								counter++;
@@ -710,6 +712,7 @@ namespace PredBase.Tokenizer.CTokenizer
 								c = _myModule.Data[i];
 								if (c.Equals('/'))
 									break;
+								i--; // the next character is looked at again: it may start the closing "*/"
 							}
 						}
 						if (status == -1)
