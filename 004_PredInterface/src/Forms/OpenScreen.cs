@@ -86,7 +86,7 @@ namespace PredInterface.Forms
 			// OpenScreen
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
-			this.ClientSize = new System.Drawing.Size(324, 98);
+			this.ClientSize = new System.Drawing.Size(324, 114);
 			this.ControlBox = false;
 			this.Controls.Add(this.lblOpening);
 			this.Controls.Add(this.pbMain);

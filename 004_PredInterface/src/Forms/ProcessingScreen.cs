@@ -101,7 +101,7 @@ namespace PredInterface.Forms
 			// ProcessingScreen
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
-			this.ClientSize = new System.Drawing.Size(396, 120);
+			this.ClientSize = new System.Drawing.Size(396, 136);
 			this.ControlBox = false;
 			this.Controls.Add(this.lblProcessing);
 			this.Controls.Add(this.lblCurrentFile);

@@ -92,7 +92,7 @@ namespace PredInterface.Forms
 			// ProgressScreen
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
-			this.ClientSize = new System.Drawing.Size(396, 114);
+			this.ClientSize = new System.Drawing.Size(396, 130);
 			this.ControlBox = false;
 			this.Controls.Add(this.lblStatus);
 			this.Controls.Add(this.pbProgress);
