@@ -201,7 +201,7 @@ namespace Predictive.Tests
         public void Details_saves_copies_and_prints_its_text()
         {
             Project p = Created();
-            string pdfs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
+            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
             DateTime start = DateTime.Now.AddSeconds(-1);
             _dialogs.On<Details>(d =>
             {
@@ -217,15 +217,15 @@ namespace Predictive.Tests
             Assert.Equal("Project Name: Demo", saved[0]);
             Assert.Equal(string.Join(Environment.NewLine, saved) + Environment.NewLine, (string)_details[0]);
 
-            string printed = "";
-            for (int i = 0; i < 100 && !printed.Contains("Project Name: Demo"); i++)
+            // Once the print queue is empty, the job's PDF is complete.
+            string[] pdfs = new string[0];
+            for (int i = 0; i < 100 && (pdfs.Length == 0 || Run("lpstat", "-o").Length > 0); i++)
             {
                 System.Threading.Thread.Sleep(100);
-                foreach (string pdf in Directory.Exists(pdfs) ? Directory.GetFiles(pdfs, "*.pdf") : new string[0])
-                {
-                    if (File.GetLastWriteTime(pdf) >= start && new FileInfo(pdf).Length > 0) printed += Run("pdftotext", "\"" + pdf + "\" -");
-                }
+                pdfs = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf").Where(f => File.GetLastWriteTime(f) >= start).ToArray() : pdfs;
             }
+            string printed = string.Concat(pdfs.Select(f => Run("pdftotext", "\"" + f + "\" -")));
+            foreach (string pdf in pdfs) File.Delete(pdf);
             Assert.Contains("Project Name: Demo", printed);
         }
 
