@@ -14,10 +14,7 @@ namespace PredInterface.Print
 		public PrintTextDocument(PrinterSettings pSettings, PageSettings pgSettings, string[] lines, Font font)
 		{
 			this.PrinterSettings = pSettings;
-			if (pgSettings != null)
-			{
-				this.DefaultPageSettings = pgSettings;
-			}
+			this.DefaultPageSettings = pgSettings;
 			_lines = lines;
 			_font = font;
 		}
