@@ -32,6 +32,17 @@ namespace Predictive.Tests
             return Add(f => f is T, f => answer((T)f));
         }
 
+        /// <summary>Fills in the new-project wizard and accepts it.</summary>
+        public Dialogs OnNewProject(string name, string source)
+        {
+            return On<PredInterface.Forms.NewProjectWizard>(w =>
+            {
+                SetText(w, "tbProjectName", name);
+                SetText(w, "tbSource", source);
+                Click(w, "btnOK");
+            });
+        }
+
         /// <summary>Reads a Details window's text into texts, then closes it.</summary>
         public Dialogs OnDetails(ArrayList texts)
         {

@@ -96,12 +96,7 @@ namespace Predictive.Tests
             using (TestTree source = new TestTree())
             {
                 Project project = new Project(SystemConfiguration.TemporaryCodeZip, SystemConfiguration.TemporarySaveFile);
-                _dialogs.On<NewProjectWizard>(w =>
-                {
-                    Dialogs.SetText(w, "tbProjectName", "Demo");
-                    Dialogs.SetText(w, "tbSource", source.Dir);
-                    Dialogs.Click(w, "btnOK");
-                });
+                _dialogs.OnNewProject("Demo", source.Dir);
                 Assert.True(project.CreateNewProject(false, config.SourceDirectory, ErrorTrendThreshold.DevelopmentCycles.OneYear, Point.Empty, new Size(640, 480), new PrinterSettings(), new PageSettings(), ProductLine.Products.Lite));
 
                 TreeViews.FillMainTreeView(tree, project.RootLevel);
@@ -136,12 +131,7 @@ namespace Predictive.Tests
             {
                 for (int i = 0; i < 30; i++) source.Write("big/f" + i + ".c", "int f" + i + "(int a)\n{\n" + string.Concat(Enumerable.Repeat("\ta = a + 1;\n", 100)) + "\treturn a;\n}\n");
                 Project project = new Project(SystemConfiguration.TemporaryCodeZip, SystemConfiguration.TemporarySaveFile);
-                _dialogs.On<NewProjectWizard>(w =>
-                {
-                    Dialogs.SetText(w, "tbProjectName", "Big");
-                    Dialogs.SetText(w, "tbSource", source.Dir);
-                    Dialogs.Click(w, "btnOK");
-                }).OnMessageBox(DialogResult.OK);
+                _dialogs.OnNewProject("Big", source.Dir).OnMessageBox(DialogResult.OK);
                 Assert.True(project.CreateNewProject(false, config.SourceDirectory, ErrorTrendThreshold.DevelopmentCycles.OneYear, Point.Empty, new Size(640, 480), new PrinterSettings(), new PageSettings(), ProductLine.Products.Lite));
                 Assert.Equal("LOC Limit Exceeded", _dialogs.MessageBoxes[0]);
                 Assert.InRange(Level.GetAllModules(project.RootLevel).Count, 1, 25);

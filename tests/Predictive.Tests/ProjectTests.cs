@@ -39,14 +39,9 @@ namespace Predictive.Tests
 
         Project Empty() { return new Project(Work("code.zip"), Work("save.pre")); }
 
-        Dialogs AnswerWizard(string source)
+        void AnswerTwoYears()
         {
-            return _dialogs.On<NewProjectWizard>(w =>
-            {
-                Dialogs.SetText(w, "tbProjectName", "Demo");
-                Dialogs.SetText(w, "tbSource", source);
-                Dialogs.Click(w, "btnOK");
-            });
+            _dialogs.On<ProjectSettings>(s => { ((RadioButton)s.Controls.Find("rbTwoYear", true)[0]).Checked = true; Dialogs.Click(s, "btnOK"); });
         }
 
         bool Create(Project p, bool displayErrors)
@@ -57,7 +52,7 @@ namespace Predictive.Tests
         Project Created()
         {
             Project p = Empty();
-            AnswerWizard(_tree.Dir);
+            _dialogs.OnNewProject("Demo", _tree.Dir);
             Assert.True(Create(p, false));
             return p;
         }
@@ -66,7 +61,7 @@ namespace Predictive.Tests
         public void New_project_is_tokenized_rated_and_its_errors_offered()
         {
             Project p = Empty();
-            AnswerWizard(_tree.Dir).OnMessageBox(DialogResult.Yes).OnDetails(_details);
+            _dialogs.OnNewProject("Demo", _tree.Dir).OnMessageBox(DialogResult.Yes).OnDetails(_details);
             Assert.True(Create(p, true));
             Assert.True(_dialogs.AllAnswered);
             Assert.Equal("Errors Encountered", _dialogs.MessageBoxes[0]);
@@ -89,7 +84,7 @@ namespace Predictive.Tests
             Assert.Null(p.RootLevel);
 
             for (int i = 0; i < 300; i++) _tree.Write("many/f" + i + ".c", "int f" + i + "(void)\n{\n\treturn " + i + ";\n}\n");
-            AnswerWizard(_tree.Dir).On<ProcessingScreen>(s => Dialogs.Click(s, "btnCancel"));
+            _dialogs.OnNewProject("Demo", _tree.Dir).On<ProcessingScreen>(s => Dialogs.Click(s, "btnCancel"));
             Assert.False(Create(p, false));
             Assert.Null(p.RootLevel);
         }
@@ -98,7 +93,7 @@ namespace Predictive.Tests
         public void Saved_project_opens_with_its_tree_mode_and_cycle()
         {
             Project p = Created();
-            _dialogs.On<ProjectSettings>(s => { ((RadioButton)s.Controls.Find("rbTwoYear", true)[0]).Checked = true; Dialogs.Click(s, "btnOK"); });
+            AnswerTwoYears();
             Assert.True(p.DisplayProjectSettings(p));
             p.ChangeModeToErrorTrend();
             Assert.True(p.Save(Work("demo.pre"), Work("code.zip")));
@@ -167,7 +162,7 @@ namespace Predictive.Tests
 
             Assert.True(p.ChangeModeToErrorTrend());
             Assert.Equal((int)RiskLevels.RiskLevel.Low, loop.Risk);
-            _dialogs.On<ProjectSettings>(s => { ((RadioButton)s.Controls.Find("rbTwoYear", true)[0]).Checked = true; Dialogs.Click(s, "btnOK"); });
+            AnswerTwoYears();
             Assert.True(p.DisplayProjectSettings(p));
             Assert.Equal((int)RiskLevels.RiskLevel.Medium, loop.Risk);
 
