@@ -1118,11 +1118,21 @@ namespace Predictive_Lite
 		{
 			About form = new About();
 			form.ShowDialog();
+			form.Dispose();
 		}
 
 		private void miHelpReportBug_Click(object sender, System.EventArgs e)
 		{
-			System.Diagnostics.Process.Start("http://www.vendor.example/feedback.asp");
+			string address = "http://www.vendor.example/feedback.asp";
+			try
+			{
+				System.Diagnostics.Process.Start(address);
+			}
+			catch (System.ComponentModel.Win32Exception)
+			{
+				// Mono takes the address for a program name; xdg-open hands it to the desktop's browser.
+				System.Diagnostics.Process.Start("xdg-open", address);
+			}
 		}
 
 		//methods for the view menu
@@ -1377,9 +1387,10 @@ namespace Predictive_Lite
 			this.lvModules.Items.Clear();
 			this.myProject = null;
 			this.pnlMain.BorderStyle = BorderStyle.FixedSingle;
-            // Hiding both panes leaves lblNoProject as the only visible content of pnlMain.
+            // Hiding both panes and showing lblNoProject leaves it as the only visible content of pnlMain.
             this.pnlLevels.Visible = false;
             this.pnlModules.Visible = false;
+            this.lblNoProject.Visible = true;
 			miReportsProjectReport.Enabled = false;
 			this.Text = "Predictive Eval";
 		}
@@ -1408,11 +1419,13 @@ namespace Predictive_Lite
                 ListViews.fillLevelColumnHeaders(this.lvLevels, Config, Project.Mode.Standard);
                 RefreshListViews();
             }
+            form.Dispose();
 		}
 
 		private void Project_Loaded(string projectName)
 		{
 			pnlMain.BorderStyle = BorderStyle.None;
+			lblNoProject.Visible = false;
 			pnlLevels.Visible = true;
 			pnlModules.Visible = true;
 			// These sizes are only a starting point. Handle_Resize sizes the pane from

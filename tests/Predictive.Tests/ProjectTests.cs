@@ -120,9 +120,13 @@ namespace Predictive.Tests
             _tree.Write("sub/c.c", "int extra(void)\n{\n\treturn 0;\n}\n");
             _dialogs.On<UpdateProjectWizard>(w => { Dialogs.SetText(w, "tbSource", _tree.Dir); Dialogs.Click(w, "btnOK"); });
             Assert.True(p.UpdateProject(false, _tree.Dir, Point.Empty, new Size(800, 600), Printer, Page));
-            Assert.Single(TestTree.Mod(p.RootLevel, "add(int a, int b)").Errors);
+            CodeModule add = TestTree.Mod(p.RootLevel, "add(int a, int b)");
+            Assert.Single(add.Errors);
             Assert.Empty(TestTree.Mod(p.RootLevel, "extra(void)").Errors);
             Assert.False(p.HeuristicModeValid);
+            Assert.Equal(1, TestTree.Val(add.Metrics, MetricConstants.NumberOfErrors));
+            Assert.Equal(1, TestTree.Val(p.RootLevel.Metrics, MetricConstants.NumberOfErrors));
+            Assert.True(p.ChangeModeToErrorTrend());
         }
 
         [Theory]

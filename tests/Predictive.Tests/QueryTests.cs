@@ -68,6 +68,7 @@ namespace Predictive.Tests
             {
                 shownName = f.Controls.Find("tbQueryName", true)[0].Text;
                 Dialogs.SetText(f, "tbQueryName", "Longer");
+                Filter(f, MetricConstants.Loc, "<", "100");
                 Dialogs.Click(f, "btnSave");
             });
             Assert.True(config.ReplaceQuery(config.Queries[0], out run));
@@ -76,8 +77,8 @@ namespace Predictive.Tests
             config.WriteConfigFile();
 
             Configuration saved = Read();
-            QueryFilter filter = saved.Queries.Single(q => q.Name == "Longer").Filters.Single();
-            Assert.Equal(MetricConstants.Loc + " >= 3", filter.MetricName + " " + filter.Comparator + " " + filter.Value);
+            Assert.Equal(new[] { MetricConstants.Loc + " >= 3", MetricConstants.Loc + " < 100" },
+                saved.Queries.Single(q => q.Name == "Longer").Filters.Select(f => f.MetricName + " " + f.Comparator + " " + f.Value));
             TreeView tv = new TreeView();
             TreeViews.FillQueryTreeView(tv, saved.Queries);
             Assert.Equal(new[] { "Default Queries", "User Queries" }, tv.Nodes.Cast<TreeNode>().Select(n => n.Text));

@@ -168,10 +168,9 @@ namespace PredInterface.Classes
 							Application.DoEvents();
 							if (screenTemp.Cancelled)
 							{
-								// Abort is requested on every poll while cancelled and the thread
-								// is still alive. The loop exits only once the thread has actually
-								// ended.
-								processingThread.Abort();
+								// Cancel leaves the loop without aborting the background read;
+								// the code below checks Cancelled and discards its result.
+								break;
 							}
 						}
 
@@ -405,6 +404,7 @@ namespace PredInterface.Classes
 						// An update always drops back to standard mode. Heuristic thresholds are
 						// kept but marked invalid, because module metrics may have changed.
 						UpdateRisk(DefaultThresholds.ModuleThresholds);
+						_rootLevel.CalculateErrorStats();
 						_CurrentMode = Mode.Standard;
 						_HeuristicModeValid = false;
 						projectUpdated = true;

@@ -253,7 +253,7 @@ namespace PredInterface.Config
 				{
 					sw.WriteLine("<Filter>");
 					sw.WriteLine("<MetricName>" + System.Security.SecurityElement.Escape(filter.MetricName) + "</MetricName>");
-					sw.WriteLine("<Comparator>" + filter.Comparator.ToString() + "</Comparator>");
+					sw.WriteLine("<Comparator>" + System.Security.SecurityElement.Escape(filter.Comparator.ToString()) + "</Comparator>");
 					// Uses the current culture; double.Parse on reading uses the same culture, so
 					// the file is not portable between locales with different decimal separators.
 					sw.WriteLine("<Value>" + filter.Value.ToString() + "</Value>");
