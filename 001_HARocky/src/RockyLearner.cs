@@ -441,9 +441,8 @@ namespace HARocky
                     {
                         if ((TM.PD - TM.PF) > (((ThresholdMetrics)TopTwo[0]).PD - ((ThresholdMetrics)TopTwo[0]).PF))
                         {
-                            // The old best is dropped rather than shifted to second place, so the
-                            // previous runner-up stays in slot 1.
-                            TopTwo.RemoveAt(0);
+                            // The runner-up is dropped and the old best shifts to second place.
+                            TopTwo.RemoveAt(1);
                             TopTwo.Insert(0, TM);
                         }
                         else if ((TM.PD - TM.PF) > (((ThresholdMetrics)TopTwo[1]).PD - ((ThresholdMetrics)TopTwo[1]).PF))
@@ -519,7 +518,7 @@ namespace HARocky
                 {
                     if (TM.PD > ((ThresholdMetrics)TopTwo[0]).PD)
                     {
-                        TopTwo.RemoveAt(0);
+                        TopTwo.RemoveAt(1);
                         TopTwo.Insert(0, TM);
                     }
                     else if (TM.PD > ((ThresholdMetrics)TopTwo[1]).PD)
