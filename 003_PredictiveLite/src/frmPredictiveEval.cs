@@ -106,6 +106,8 @@ namespace Predictive_Lite
         private float LevelsPanelSize; //saves the real size of the Levels Panel
         private int lastColumnSorted = 0;
         private SortOrder SortType = SortOrder.Ascending;
+        private int lastModuleColumnSorted = 0;
+        private SortOrder ModuleSortType = SortOrder.Ascending;
         private System.Windows.Forms.MenuItem miModuleView;
         private System.Windows.Forms.ToolBarButton tbbPrintL;
         private System.Windows.Forms.ToolBarButton tbbPrintM;
@@ -1510,20 +1512,20 @@ namespace Predictive_Lite
 		private void lvModules_ColumnClick(object sender, System.Windows.Forms.ColumnClickEventArgs e)
 		{
 			//if its the same column they clicked last, then toggle the sort direction
-			if (e.Column == lastColumnSorted) 
+			if (e.Column == lastModuleColumnSorted) 
 			{
-				if (SortType == SortOrder.Ascending) 
+				if (ModuleSortType == SortOrder.Ascending) 
 				{
-					SortType = SortOrder.Descending;
+					ModuleSortType = SortOrder.Descending;
 				}else{
-					SortType = SortOrder.Ascending;
+					ModuleSortType = SortOrder.Ascending;
 				}
 			}else{
 				//otherwise, sort it up first
-				lastColumnSorted = e.Column;
-				SortType = SortOrder.Ascending;
+				lastModuleColumnSorted = e.Column;
+				ModuleSortType = SortOrder.Ascending;
 			}
-			lvModules.ListViewItemSorter = new ListViewItemComparer(e.Column, SortType);
+			lvModules.ListViewItemSorter = new ListViewItemComparer(e.Column, ModuleSortType);
 			lvModules.Sort();
 		}
 
