@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
+using System.Text;
+using System.Threading;
 using PredBase.Classes;
 using PredBase.DataCommunications;
 using Xunit;
@@ -47,6 +49,20 @@ namespace Predictive.Tests
                 }
                 finally { File.Delete(file); }
             }
+        }
+
+        [Theory]
+        [InlineData("<Project><Level><Name>P</Name>")]
+        [InlineData("<Project />")]
+        public void Damaged_project_xml_is_reported_in_hadError(string xml)
+        {
+            // OpenProject reads on a background thread and then checks hadError.
+            ReadXml r = new ReadXml(new MemoryStream(Encoding.UTF8.GetBytes(xml)));
+            bool returned = false;
+            Thread read = new Thread(delegate() { try { r.ReadProjectXml(); returned = true; } catch (Exception) { } });
+            read.Start();
+            read.Join();
+            Assert.True(returned && r.hadError);
         }
 
         static string Describe(Threshold t)

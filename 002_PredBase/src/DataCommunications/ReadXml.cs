@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Xml;
-using System.Threading;
 using PredBase.Classes;
 
 namespace PredBase.DataCommunications
@@ -97,59 +96,58 @@ namespace PredBase.DataCommunications
 
 			_levelsRead = 0;
 			
+			// Any error while reading, a parse error or a missing or malformed element, is recorded
+			// in hadError and e and the method returns, so the caller reads them once its thread
+			// has ended.
 			try 
 			{
 				xmlDoc.Load(_ms);
+
+				// The root element must be Project and it must hold a Level. Otherwise Project or
+				// levelNode is null and the calls below throw NullReferenceException.
+				XmlNode Project = xmlDoc.SelectSingleNode("Project");
+				XmlNode node;
+
+				// A missing LastModeUsed or DevelopmentCycle means 0. A value that is present but not
+				// an integer throws FormatException.
+				node = Project.SelectSingleNode("LastModeUsed");
+				if (node != null) 
+				{
+					_CurrentMode = Int32.Parse(node.InnerText);
+				}
+				else 
+				{
+					_CurrentMode = 0;
+				}
+
+				node = Project.SelectSingleNode("DevelopmentCycle");
+				if (node != null)
+				{
+					_DevelopmentCycle = Int32.Parse(node.InnerText);
+				}
+				else
+				{
+					_DevelopmentCycle = 0;
+				}
+
+				XmlNode Thresholds = Project.SelectSingleNode("Thresholds");
+				if (Thresholds != null)
+				{
+					GetThresholds(Thresholds);
+				}
+			
+				// Only the first top-level Level is read as the root, and it gets an empty parent
+				// path. Its sublevels then take their paths from its ChildPath.
+				XmlNode levelNode = Project.SelectSingleNode("Level");
+				_rootLevel = GetLevelInfo(levelNode, "");
+			
+				XmlRecurseLevel(levelNode, _rootLevel);
 			}
-			catch (XmlException exc)
+			catch (Exception exc)
 			{
 				_hadError = true;
 				_e = exc;
-				// A parse error is recorded in hadError and e, and then the calling thread is
-				// aborted rather than an exception being rethrown. The caller must read hadError
-				// and e from another thread or from its abort handler.
-				Thread.CurrentThread.Abort();
 			}
-
-			// The root element must be Project and it must hold a Level. Otherwise Project or
-			// levelNode is null and the calls below throw NullReferenceException.
-			XmlNode Project = xmlDoc.SelectSingleNode("Project");
-			XmlNode node;
-
-			// A missing LastModeUsed or DevelopmentCycle means 0. A value that is present but not
-			// an integer throws FormatException.
-			node = Project.SelectSingleNode("LastModeUsed");
-			if (node != null) 
-			{
-				_CurrentMode = Int32.Parse(node.InnerText);
-			}
-			else 
-			{
-				_CurrentMode = 0;
-			}
-
-			node = Project.SelectSingleNode("DevelopmentCycle");
-			if (node != null)
-			{
-				_DevelopmentCycle = Int32.Parse(node.InnerText);
-			}
-			else
-			{
-				_DevelopmentCycle = 0;
-			}
-
-			XmlNode Thresholds = Project.SelectSingleNode("Thresholds");
-			if (Thresholds != null)
-			{
-				GetThresholds(Thresholds);
-			}
-			
-			// Only the first top-level Level is read as the root, and it gets an empty parent
-			// path. Its sublevels then take their paths from its ChildPath.
-			XmlNode levelNode = Project.SelectSingleNode("Level");
-			_rootLevel = GetLevelInfo(levelNode, "");
-			
-			XmlRecurseLevel(levelNode, _rootLevel);
 		}
 
 		/// <summary>
@@ -448,8 +446,8 @@ namespace PredBase.DataCommunications
 				else if (Element.Name.ToLower().Equals("ignore")) { ignore = bool.Parse(Element.InnerText); }
 			}
 
-			// if any element of the level is empty, then throw an exception
-			if ((LevelNumber.Length == 0) || (LevelName.Length == 0) || (FilePath.Length == 0)) { throw new Exception("Malformed XML Document"); }
+			// if any element of the level is missing or empty, then throw an exception
+			if ((LevelNumber == null) || (LevelName == null) || (FilePath == null) || (LevelNumber.Length == 0) || (LevelName.Length == 0) || (FilePath.Length == 0)) { throw new Exception("Malformed XML Document"); }
 
 			// else we got all the information we needed, so create a new level
 			Level retVal = new Level(Int32.Parse(LevelNumber), LevelName, FilePath, LevelPath, ignore);
