@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.IO;
 using System.Xml;
 using PredBase.Classes;
@@ -160,7 +161,7 @@ namespace PredBase.DataCommunications
 			_HeuristicModeValid = Boolean.Parse(Threshold.InnerText);
 
 			Threshold = node.SelectSingleNode("LastRunDate");
-			_HeuristicLastRun = DateTime.Parse(Threshold.InnerText);
+			_HeuristicLastRun = ParseDate(Threshold.InnerText);
 
 			Threshold = node.SelectSingleNode("Metrics");
 			XmlGetThresholdMetricRanges(Threshold);
@@ -387,26 +388,29 @@ namespace PredBase.DataCommunications
 				ThresholdNode = Xrange.SelectSingleNode("GreaterComparison");
 				gcval = ThresholdNode.InnerText;
 
+				// Values are written by XmlConvert. Older files hold them as ToString wrote them in
+				// the saving culture, without group separators, so a comma there can only be the
+				// decimal separator.
 				ThresholdNode = Xrange.SelectSingleNode("GreaterValue");
-				upper = ThresholdNode.InnerText;
+				upper = ThresholdNode.InnerText.Replace(',', '.');
 
 				ThresholdNode = Xrange.SelectSingleNode("LesserComparison");
 				lcval = ThresholdNode.InnerText;
 
 				ThresholdNode = Xrange.SelectSingleNode("LesserValue");
-				lower = ThresholdNode.InnerText;
+				lower = ThresholdNode.InnerText.Replace(',', '.');
 
 				if ( ((MetricRange.TypeOfComparison)Int32.Parse(LangOp)).Equals(MetricRange.TypeOfComparison.Conjunction) ) 
 					{
-					metricRanges.Add(new MetricRange((MetricRange.Comparator)Int32.Parse(gcval), (MetricRange.Comparator)Int32.Parse(lcval), Double.Parse(upper), Double.Parse(lower)));
+					metricRanges.Add(new MetricRange((MetricRange.Comparator)Int32.Parse(gcval), (MetricRange.Comparator)Int32.Parse(lcval), XmlConvert.ToDouble(upper), XmlConvert.ToDouble(lower)));
 				}
 				else if ( ((MetricRange.TypeOfComparison)Int32.Parse(LangOp)).Equals(MetricRange.TypeOfComparison.Greater) ) 
 				{
-					metricRanges.Add(new MetricRange((MetricRange.Comparator)Int32.Parse(gcval), Double.Parse(upper)));
+					metricRanges.Add(new MetricRange((MetricRange.Comparator)Int32.Parse(gcval), XmlConvert.ToDouble(upper)));
 				}
 				else  // must be a less than type because GLOB doesn't exist
 				{
-					metricRanges.Add(new MetricRange((MetricRange.Comparator)Int32.Parse(lcval), Double.Parse(lower)));
+					metricRanges.Add(new MetricRange((MetricRange.Comparator)Int32.Parse(lcval), XmlConvert.ToDouble(lower)));
 				}
 			}
 
@@ -529,9 +533,23 @@ namespace PredBase.DataCommunications
 
 			if (dateOpened.Length == 0) { throw new Exception("Malformed XML Document"); }
 
-			Error TempError = new Error( DateTime.Parse(dateOpened) );
+			Error TempError = new Error( ParseDate(dateOpened) );
 
 			return TempError;
+		}
+
+		/// <summary>
+		/// WriteXml writes dates in the invariant sortable form, e.g. 2024-03-15T10:20:30. Files
+		/// saved before that hold the saving culture's short date, which DateTime.Parse reads.
+		/// </summary>
+		private static DateTime ParseDate(string s)
+		{
+			DateTime d;
+			if (!DateTime.TryParseExact(s, "s", CultureInfo.InvariantCulture, DateTimeStyles.None, out d))
+			{
+				d = DateTime.Parse(s);
+			}
+			return d;
 		}
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Xml;
@@ -72,9 +73,9 @@ namespace PredBase.DataCommunications
         {
             writer.WriteStartElement("Thresholds");
             writer.WriteElementString("CurrentStatus", Valid.ToString());
-            // Only the date is kept, in the short format of the current culture, so reading it
-            // back depends on that culture.
-            writer.WriteElementString("LastRunDate", LastRun.ToShortDateString());
+            // Date and time in the invariant sortable form, e.g. 2024-03-15T10:20:30, so the file
+            // reads back the same under any culture.
+            writer.WriteElementString("LastRunDate", LastRun.ToString("s", CultureInfo.InvariantCulture));
             writer.WriteStartElement("Metrics");
 
             foreach (Threshold t in Thresholds)
@@ -91,11 +92,10 @@ namespace PredBase.DataCommunications
                     writer.WriteStartElement("Range");
                     writer.WriteElementString("Type", ((int)t.MetricRanges[j].MyType).ToString());
                     writer.WriteElementString("GreaterComparison", ((int)t.MetricRanges[j].GreaterComparison).ToString());
-                    // Uses ToString in the current culture, unlike WriteMetric, which uses
-                    // XmlConvert, so the decimal separator can change from one machine to another.
-                    writer.WriteElementString("GreaterValue", t.MetricRanges[j].GreaterValue.ToString());
+                    // XmlConvert, as in WriteMetric, so the values read back the same on any machine.
+                    writer.WriteElementString("GreaterValue", XmlConvert.ToString(t.MetricRanges[j].GreaterValue));
                     writer.WriteElementString("LesserComparison", ((int)t.MetricRanges[j].LesserComparison).ToString());
-                    writer.WriteElementString("LesserValue", t.MetricRanges[j].LesserValue.ToString());
+                    writer.WriteElementString("LesserValue", XmlConvert.ToString(t.MetricRanges[j].LesserValue));
                     writer.WriteEndElement();
                 }
                 writer.WriteEndElement();
@@ -188,7 +188,7 @@ namespace PredBase.DataCommunications
         private static void WriteError(XmlTextWriter Writer, DateTime Date)
         {
             Writer.WriteStartElement("Error");
-            Writer.WriteElementString("Date", Date.ToShortDateString());
+            Writer.WriteElementString("Date", Date.ToString("s", CultureInfo.InvariantCulture));
             Writer.WriteEndElement();
         }
     }
