@@ -51,6 +51,19 @@ namespace Predictive.Tests
             }
         }
 
+        [Fact]
+        public void Appending_a_cut_short_source_archive_lets_go_of_it()
+        {
+            using (TestTree t = new TestTree())
+            {
+                File.WriteAllBytes(t.Zip, File.ReadAllBytes(t.Zip).Take(100).ToArray());
+                WriteZip w = new WriteZip(t.Dir + ".proj");
+                Assert.ThrowsAny<Exception>(() => w.AppendCode(t.Zip));
+                File.Delete(t.Dir + ".proj");
+                File.OpenWrite(t.Zip).Close();
+            }
+        }
+
         [Theory]
         [InlineData("<Project><Level><Name>P</Name>")]
         [InlineData("<Project />")]

@@ -27,16 +27,22 @@ namespace PredBase.DataCommunications
 			ZipInputStream _zip = Open();
 			MemoryStream ms = null;
 
-			// If no entry matches, Seek leaves the stream past the last entry and Read returns an
-			// empty stream, not null. An empty project stream then fails to load as XML.
-			_zip = Seek(_zip, ProjectNameSearch);
-
-			if (_zip.CanRead)
+			// The archive is closed even when a damaged one makes Seek or Read throw.
+			try
 			{
-				ms = Read(_zip);
-			}
+				// If no entry matches, Seek leaves the stream past the last entry and Read returns
+				// an empty stream, not null. An empty project stream then fails to load as XML.
+				_zip = Seek(_zip, ProjectNameSearch);
 
-			_zip.Close();
+				if (_zip.CanRead)
+				{
+					ms = Read(_zip);
+				}
+			}
+			finally
+			{
+				_zip.Close();
+			}
 
 			return ms;
 		}
@@ -47,24 +53,29 @@ namespace PredBase.DataCommunications
 			ZipInputStream zipStream = Open();
 			MemoryStream codeMemStream = null;
 
-			// Code files are found by a substring match. For example, CodeFile 1 gives "c1.txt",
-			// which also matches an entry named "abc1.txt".
-			zipStream = Seek(zipStream, "c"+(CodeFile.ToString())+".txt");
-
-			if (zipStream.CanRead)
+			try
 			{
-				codeMemStream = Read(zipStream);
-			}
+				// Code files are found by a substring match. For example, CodeFile 1 gives
+				// "c1.txt", which also matches an entry named "abc1.txt".
+				zipStream = Seek(zipStream, "c"+(CodeFile.ToString())+".txt");
 
-			// make sure that the file was read in okay
-			if (codeMemStream != null)
+				if (zipStream.CanRead)
+				{
+					codeMemStream = Read(zipStream);
+				}
+
+				// make sure that the file was read in okay
+				if (codeMemStream != null)
+				{
+					StreamReader sr = new StreamReader(codeMemStream);
+					ret_val = sr.ReadToEnd();
+				}
+			}
+			finally
 			{
-				StreamReader sr = new StreamReader(codeMemStream);
-				ret_val = sr.ReadToEnd();
+				// close up the zip file, also when a damaged one makes Seek or Read throw
+				zipStream.Close();
 			}
-
-			// close up the zip file
-			zipStream.Close();
 
 			return ret_val;
 		}

@@ -69,35 +69,43 @@ namespace PredBase.DataCommunications
             //the exist compressed program information
             ZipInputStream zin = new ZipInputStream(File.OpenRead(tempFile));
 
-            ZipEntry entry;
-            while ((entry = zin.GetNextEntry()) != null)
+            // The temporary file is closed on every path, so it can be written or deleted after.
+            try
             {
-                // XML entries are skipped, so the old project file is not copied next to the one
-                // written by WriteProject.
-                if (entry.Name.IndexOf(".xml") < 0)
+                ZipEntry entry;
+                while ((entry = zin.GetNextEntry()) != null)
                 {
-                    ///Copy the next zipentry name over. This is so that we can open 
-                    ///multiple zip files...... we just need the names to be different
-                    this._zip.PutNextEntry(entry);
-
-                    int size = 2048;
-                    byte[] data = new byte[2048];
-
-                    while (true)
+                    // XML entries are skipped, so the old project file is not copied next to the
+                    // one written by WriteProject.
+                    if (entry.Name.IndexOf(".xml") < 0)
                     {
-                        // Read returns 0 at the end of the current entry, which ends the copy
-                        // loop.
-                        size = zin.Read(data, 0, data.Length);
-                        if (size > 0)
+                        ///Copy the next zipentry name over. This is so that we can open 
+                        ///multiple zip files...... we just need the names to be different
+                        this._zip.PutNextEntry(entry);
+
+                        int size = 2048;
+                        byte[] data = new byte[2048];
+
+                        while (true)
                         {
-                            this._zip.Write(data, 0, size);
-                        }
-                        else
-                        {
-                            break;
+                            // Read returns 0 at the end of the current entry, which ends the copy
+                            // loop.
+                            size = zin.Read(data, 0, data.Length);
+                            if (size > 0)
+                            {
+                                this._zip.Write(data, 0, size);
+                            }
+                            else
+                            {
+                                break;
+                            }
                         }
                     }
                 }
+            }
+            finally
+            {
+                zin.Close();
             }
         }
 
