@@ -67,5 +67,17 @@ namespace Predictive.Tests
             Assert.Equal(new[] { "/Z/,m.c,\"ghost\",1,2024-01-05" }, r.NotFound);
             Assert.Equal(100, r.PercentComplete);
         }
+
+        [Fact]
+        public void Rows_with_empty_or_unclosed_fields_are_read_in_place()
+        {
+            File.WriteAllLines(_file, new[] { "Level Path,File Name,Module Name,Number Of Errors,Date", "/A/,m.c,",
+                "/A/,m.c,\"lo,1,2024-01-05", "/A/,m.c,\"hi\",,2024-01-05,2,2024-02-01" });
+            ReadCSV r = new ReadCSV(_file, _root);
+            r.MyThreadedFunction();
+            Assert.Equal(new[] { new DateTime(2024, 2, 1), new DateTime(2024, 2, 1) }, TestTree.Mod(_root, "hi").Errors.Select(e => e.Date));
+            Assert.Empty(TestTree.Mod(_root, "lo").Errors);
+            Assert.Equal(new[] { "Line 2: Malformed String", "Line 3: Malformed String" }, r.Skipped);
+        }
     }
 }

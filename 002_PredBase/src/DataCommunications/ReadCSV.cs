@@ -96,6 +96,7 @@ namespace PredBase.DataCommunications
                 if (_Aborted)
                 {
                     _Success = false;
+                    StrRd.Close();
                     return;
                 }
 				
@@ -111,6 +112,7 @@ namespace PredBase.DataCommunications
                         if (_Aborted)
                         {
                             _Success = false;
+                            StrRd.Close();
                             return;
                         }
 
@@ -180,7 +182,6 @@ namespace PredBase.DataCommunications
                 }
             }
 
-            // When a return happens earlier, after an abort, the reader is left unclosed.
             StrRd.Close();
 
             if (_Aborted)
@@ -259,10 +260,11 @@ namespace PredBase.DataCommunications
             string[] arrSplit;
             // The limit of 3 keeps the rest of the row in arrSplit[2] for the quote handling.
             arrSplit = s.Split(delim, 3);
-            // Missing or empty first and second fields make the row malformed.
+            // Missing or empty fields make the row malformed.
             if (arrSplit.Length != 3 ||
                 arrSplit[0].Length == 0 ||
-                arrSplit[1].Length == 0)
+                arrSplit[1].Length == 0 ||
+                arrSplit[2].Trim().Length == 0)
             {
                 SkippedString(Line, 0, "Malformed String");
                 return null;
@@ -270,16 +272,20 @@ namespace PredBase.DataCommunications
             aReturn.Add(RemoveQuotes(arrSplit[0].Trim()));
             aReturn.Add(RemoveQuotes(arrSplit[1].Trim()));
             string last = arrSplit[2].Trim();
-            // An empty third field makes last[0] throw, and nothing in this method catches it.
             if (last[0] == '"')
             {
                 string s2 = "";
                 // Reads until two quote characters have been seen. Quote characters are dropped
-                // from the name, and a missing closing quote runs past the end of the string.
+                // from the name, and a missing closing quote makes the row malformed.
                 int CountQuotes = 2;
                 int i = 0;
                 while (CountQuotes > 0)
                 {
+                    if (i == last.Length)
+                    {
+                        SkippedString(Line, 0, "Malformed String");
+                        return null;
+                    }
                     char c = last[i];
                     if (c == '"')
                     {
@@ -319,22 +325,19 @@ namespace PredBase.DataCommunications
             }
             foreach (string x in arrSplit)
             {
-                // Empty cells are dropped here. This shifts the later columns, so each count may
-                // no longer line up with its date.
-                if (x.Length != 0)
-                {
-                    aReturn.Add(RemoveQuotes(x));
-                }
+                // Empty cells are kept, so each count stays paired with the date after it.
+                aReturn.Add(RemoveQuotes(x));
             }
             return (string[])aReturn.ToArray(typeof(string));
         }
 
         /// <summary>
-        /// Removes one pair of quotes only when both ends have one. An empty string throws.
+        /// Removes one pair of quotes only when both ends have one.
         /// </summary>
         private string RemoveQuotes(string s)
         {
-            if (s[0] == '"' &&
+            if (s.Length > 1 &&
+                s[0] == '"' &&
                 s[s.Length - 1] == '"')
             {
                 return s.Substring(1, s.Length - 2);
