@@ -64,6 +64,22 @@ namespace Predictive.Tests
             Assert.Equal("a worksheet name longer than t", name);
         }
 
+        [Fact]
+        public void Levels_after_modules_get_their_own_sheet_with_values_under_their_headings()
+        {
+            WriteExcel x = new WriteExcel(_file);
+            Assert.True(x.ExportModules(Cols(MetricConstants.ModuleName), _root));
+            Assert.True(x.ExportLevels(Cols(MetricConstants.ModuleName, MetricConstants.Filename, MetricConstants.LNumberOfModules), _root));
+            XmlDocument doc = new XmlDocument();
+            doc.Load(_file);
+            string name;
+            Sheet(doc, 0, out name);
+            Assert.Equal("P", name);
+            Assert.Equal(new[] { "Project@Bold,Level 1@Bold,Level 2@Bold,Number Of Modules@Bold",
+                "P@High,-,-,4#", "P,A@High,-,3#", "P,A,A1@Medium,1#", "P,B@Low,-,-" }, Sheet(doc, 1, out name));
+            Assert.Equal("P (2)", name);
+        }
+
         [Theory]
         [InlineData(0)]
         [InlineData(1)]

@@ -65,6 +65,10 @@ namespace PredBase.DataCommunications
         /// Should low risk modules be printed ?
         /// </summary>
         private bool _printLowRiskModules;
+        /// <summary>
+        /// The names of the worksheets added so far, in lower case
+        /// </summary>
+        private ArrayList _sheetNames = new ArrayList();
         #endregion
 
         public bool PrintHighRisk
@@ -191,8 +195,7 @@ namespace PredBase.DataCommunications
             
             this._columnList = ColumnList;
 
-            // Unlike ExportModuleListView, the root name is not cut here, so a long project name
-            // goes to Worksheets.Add as it stands.
+            // CreateWorksheet cuts a long project name to 30 characters.
             tempSheet = CreateWorksheet(root.Name);
 
             WorksheetRow row = tempSheet.Table.Rows.Add();
@@ -307,7 +310,20 @@ namespace PredBase.DataCommunications
         /// <returns>A worksheet object</returns>
         private Worksheet CreateWorksheet(string name)
         {
-            return _book.Worksheets.Add(name);
+            // Excel takes no name over 31 characters and no two sheets of one name (in any case)
+            // in a book, so the name is cut to 30 characters and a repeated one is numbered: P (2).
+            if (name.Length > 30)
+            {
+                name = name.Substring(0, 30);
+            }
+            string sheetName = name;
+            for (int i = 2; _sheetNames.Contains(sheetName.ToLower()); i++)
+            {
+                string number = " (" + i + ")";
+                sheetName = name.Substring(0, Math.Min(name.Length, 30 - number.Length)) + number;
+            }
+            _sheetNames.Add(sheetName.ToLower());
+            return _book.Worksheets.Add(sheetName);
         }
 
         /// <summary>
@@ -576,9 +592,9 @@ namespace PredBase.DataCommunications
             foreach (string s in this._columnList)
             {
                 Found = false;
-                // The level name column is written only when WriteNameColumn is true; the path
-                // view has already written the name.
-                if (!s.Equals(MetricConstants.LevelName))
+                // The name columns are written only when WriteNameColumn is true, as in
+                // WriteColumnList; the path view has already written the level name.
+                if (!s.Equals(MetricConstants.LevelName) && (WriteNameColumn || !(s.Equals(MetricConstants.ModuleName) || s.Equals(MetricConstants.Filename))))
                 {
                     foreach (Metric m in lev.Metrics)
                     {
