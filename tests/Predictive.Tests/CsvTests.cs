@@ -21,7 +21,7 @@ namespace Predictive.Tests
         public void Exports_write_levels_and_modules()
         {
             WriteCSV w = new WriteCSV(_file);
-            Assert.True(w.ExportLevels(Cols(MetricConstants.LNumberOfModules, MetricConstants.LevelName, MetricConstants.LTotalHighModules), _root));
+            Assert.True(w.ExportLevels(Cols(MetricConstants.LNumberOfModules, MetricConstants.LevelName, MetricConstants.ModuleName, MetricConstants.LTotalHighModules), _root));
             Assert.Equal(new[] { "Project,Level 1,Level 2,Number Of Modules,Total Number of High Risk Modules",
                 "P,-,-,4,1", "P,A,-,3,1", "P,A,A1,1,0", "P,B,-,-,0" }, File.ReadAllLines(_file));
 

@@ -443,8 +443,8 @@ namespace PredBase.DataCommunications
 			// iterate over all the metrics expected to be written out
 			foreach (string NameOfMetric in _columnList)
 			{
-				// the level name column is only written out when requested
-				if ( NameOfMetric.Equals(MetricConstants.LevelName) == false ) 
+				// the name columns are only written out when requested, as in WriteColumnList
+				if ( NameOfMetric.Equals(MetricConstants.LevelName) == false && (WriteNameColumn || !(NameOfMetric.Equals(MetricConstants.ModuleName) || NameOfMetric.Equals(MetricConstants.Filename))) ) 
 				{	
 					// if the name wasn't the level name, it must be a metric, so attempt
 					// to write it out
