@@ -111,6 +111,8 @@ namespace Predictive.Tests
         [InlineData("{\n/* a *b **/\n}", "Characters Of Comment", 7)]
         [InlineData("{ /* a **/ if (x) y = 1; }", "Cyclomatic Complexity", 2)]
         [InlineData("{ /***/ y = 1; }", "Total Operands", 2)]
+        [InlineData("{ x = a /", "Total Operands", 2)]
+        [InlineData("{ x; /* a *", "Total Operands", 1)]
         [InlineData("{ x(); }", "Effort", 0)]
         [InlineData("{ }", "Ratio Of Comment To Code", 0)]
         public void ModuleParser_metric(string body, string metric, double expected)

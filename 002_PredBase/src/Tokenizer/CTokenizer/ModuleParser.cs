@@ -293,8 +293,8 @@ namespace PredBase.Tokenizer.CTokenizer
 				if (c.Equals('/'))
 				{
 					// Reads one character past the current one. A '/' as the very last character
-					// therefore indexes beyond the end of Data.
-					char cNext = _myModule.Data[i+1];
+					// has none, and a space stands in for it.
+					char cNext = (i+1 < _myModule.Data.Length) ? _myModule.Data[i+1] : ' ';
 					if (cNext.Equals('/')) //single line comment
 					{
 						i++;//jump to next character
@@ -338,7 +338,7 @@ namespace PredBase.Tokenizer.CTokenizer
 							c = _myModule.Data[i];
 							if (c.Equals('*'))
 							{
-								if (i++ >= _myModule.Data.Length)//error checking
+								if (++i >= _myModule.Data.Length)//error checking
 								{
 									numNodes = -1;
 									break;
@@ -476,7 +476,7 @@ namespace PredBase.Tokenizer.CTokenizer
 				c = _myModule.Data[i];
 				if (c.Equals('/'))
 				{
-					char cNext = _myModule.Data[i+1];
+					char cNext = (i+1 < _myModule.Data.Length) ? _myModule.Data[i+1] : ' ';
 					if (cNext.Equals('/')) //single line comment
 					{
 						counter++;
@@ -558,7 +558,7 @@ namespace PredBase.Tokenizer.CTokenizer
 				c = _myModule.Data[i];
 				if (c.Equals('/'))
 				{
-					char cNext = _myModule.Data[i+1];
+					char cNext = (i+1 < _myModule.Data.Length) ? _myModule.Data[i+1] : ' ';
 					if (cNext.Equals('/')) //single line comment
 					{
 						i++;//jump to next character
@@ -660,7 +660,7 @@ namespace PredBase.Tokenizer.CTokenizer
 
 				if (c.Equals('/')) //can be 1 of 3 things.
 				{
-					char cNext = _myModule.Data[i+1];
+					char cNext = (i+1 < _myModule.Data.Length) ? _myModule.Data[i+1] : ' ';
 					if (cNext.Equals('/')) //single line comment
 					{
 						i++;//jump to next character
@@ -704,7 +704,7 @@ namespace PredBase.Tokenizer.CTokenizer
 							c = _myModule.Data[i];
 							if (c.Equals('*'))
 							{
-								if (i++ >= _myModule.Data.Length)//error checking
+								if (++i >= _myModule.Data.Length)//error checking
 								{
 									status = -1;
 									break;
