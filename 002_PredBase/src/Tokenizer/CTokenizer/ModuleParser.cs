@@ -857,7 +857,7 @@ namespace PredBase.Tokenizer.CTokenizer
 					}
 				} //end of if (c.Equals('(')) -------------
 
-				if (IsBreakingChar(c)) //handle the operators
+				if (IsBreakingChar(c) || c.Equals('/')) //handle the operators; a '/' here starts no comment, so it divides
 				{
 					operate = "";
 					operate += c;
