@@ -182,6 +182,17 @@ namespace PredBase.Tokenizer.CTokenizer
 		}
 	
 		/// <summary>
+		/// A '"' starts a string unless a '\'' or a '\\' comes right before it: then it is the
+		/// character of a literal such as '"' or '\"'.
+		/// </summary>
+		private bool IsStringStart(int i)
+		{
+			if (!_myModule.Data[i].Equals('"'))
+				return false;
+			return i == 0 || !(_myModule.Data[i-1].Equals('\'') || _myModule.Data[i-1].Equals('\\'));
+		}
+
+		/// <summary>
 		/// Only checks whether the two characters form a known two-character operator. The caller
 		/// decides whether to consume the second character.
 		/// </summary>
@@ -355,7 +366,7 @@ namespace PredBase.Tokenizer.CTokenizer
 					else
 						text += '/';
 				}
-				else if (c.Equals('"'))//string detected
+				else if (IsStringStart(i))//string detected
 				{
 					i++;//jump to next character
 					if (i >= _myModule.Data.Length)//error checking
@@ -366,6 +377,8 @@ namespace PredBase.Tokenizer.CTokenizer
 					c = _myModule.Data[i];
 					while (!c.Equals('"'))
 					{
+						if (c.Equals('\\'))//a backslash and the character after it are taken as a pair, so \" does not end the string
+							i++;
 						i++;//jump to next character
 						if (i >= _myModule.Data.Length)//error checking
 						{
@@ -537,6 +550,12 @@ namespace PredBase.Tokenizer.CTokenizer
 							break;
 					}
 				}
+				else if (IsStringStart(i))//string detected: a "//" or "/*" inside it starts no comment
+				{
+					for (i++; i < _myModule.Data.Length && !_myModule.Data[i].Equals('"'); i++)
+						if (_myModule.Data[i].Equals('\\'))//a backslash and the character after it are taken as a pair
+							i++;
+				}
 			}
 
 			return counter;
@@ -619,6 +638,12 @@ namespace PredBase.Tokenizer.CTokenizer
 						if (status == -1)
 							break;
 					}
+				}
+				else if (IsStringStart(i))//string detected: a "//" or "/*" inside it starts no comment
+				{
+					for (i++; i < _myModule.Data.Length && !_myModule.Data[i].Equals('"'); i++)
+						if (_myModule.Data[i].Equals('\\'))//a backslash and the character after it are taken as a pair
+							i++;
 				}
 			}
 
@@ -721,7 +746,7 @@ namespace PredBase.Tokenizer.CTokenizer
 						continue;
 					}
 				}
-				else if (c.Equals('"'))//string detected
+				else if (IsStringStart(i))//string detected
 				{
 					i++;//jump to next character
 					if (i >= _myModule.Data.Length)//error checking
@@ -732,6 +757,8 @@ namespace PredBase.Tokenizer.CTokenizer
 					c = _myModule.Data[i];
 					while (!c.Equals('"'))
 					{
+						if (c.Equals('\\'))//a backslash and the character after it are taken as a pair, so \" does not end the string
+							i++;
 						i++;//jump to next character
 						if (i >= _myModule.Data.Length)//error checking
 						{
