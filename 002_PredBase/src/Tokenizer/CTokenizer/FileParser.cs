@@ -182,8 +182,7 @@ namespace PredBase.Tokenizer.CTokenizer
 					// not end the quote.
 					if( outputChar.Equals( '\\' ) )
 					{
-						eof = GetNextChar( sr, out outputChar );
-						if( eof == -1 )
+						if( GetNextChar( sr, out outputChar ) == -1 )
 						{
 							break;
 						}
@@ -228,8 +227,7 @@ namespace PredBase.Tokenizer.CTokenizer
 					literal += outputChar;
 					if( outputChar.Equals( '\\' ) )
 					{
-						eof = GetNextChar( sr, out outputChar );
-						if( eof == -1 )
+						if( GetNextChar( sr, out outputChar ) == -1 )
 						{
 							break;
 						}
