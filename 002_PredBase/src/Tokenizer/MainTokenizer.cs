@@ -99,33 +99,39 @@ namespace PredBase.Tokenizer
 			_cancelled = false;
 			_numFilesProcessed = 0;
 			_totalLOC = 0;
-			// The zip is opened on every run and closed at the end even when cancelled, so modules
-			// written before a cancel are kept.
+			// The zip is opened on every run and closed at the end even when cancelled or stopped by
+			// an error, so modules written before a cancel are kept.
 			_myZip = new WriteZip(_TemporaryCodeZip); 
-			Process(this._Levels, this._sourceDir);
-			if(!_cancelled)
+			try
 			{
-				if(_LocCapExceeded )
+				Process(this._Levels, this._sourceDir);
+				if(!_cancelled)
 				{
-					// The paused flag is held only while the warning box is open.
-					_paused = true;
-					MessageBox.Show("You exceeded your lines of code limitation of: " + Classes.ProgramConstants.LOCCap + 
-						"\nNo further source files will be processed." ,"LOC Limit Exceeded",
-						MessageBoxButtons.OK,MessageBoxIcon.Warning);
-					_paused = false;
-				}
-				if(_ModuleCapExceeded)
-				{
-					_paused = true;
-					MessageBox.Show("You exceeded the module limit of: "+ Classes.ProgramConstants.ModuleCap+"\nNo more modules will be analyzed.  Split your project into smaller subsets in order to analyze it fully",
-						"Module Cap Exceeded",MessageBoxButtons.OK,MessageBoxIcon.Warning);
-					_paused = false;
-				}
-			}	
-			// close the zipfile
-			if(_myZip != null)
+					if(_LocCapExceeded )
+					{
+						// The paused flag is held only while the warning box is open.
+						_paused = true;
+						MessageBox.Show("You exceeded your lines of code limitation of: " + Classes.ProgramConstants.LOCCap + 
+							"\nNo further source files will be processed." ,"LOC Limit Exceeded",
+							MessageBoxButtons.OK,MessageBoxIcon.Warning);
+						_paused = false;
+					}
+					if(_ModuleCapExceeded)
+					{
+						_paused = true;
+						MessageBox.Show("You exceeded the module limit of: "+ Classes.ProgramConstants.ModuleCap+"\nNo more modules will be analyzed.  Split your project into smaller subsets in order to analyze it fully",
+							"Module Cap Exceeded",MessageBoxButtons.OK,MessageBoxIcon.Warning);
+						_paused = false;
+					}
+				}	
+			}
+			finally
 			{
-				_myZip.CloseZip();
+				// close the zipfile
+				if(_myZip != null)
+				{
+					_myZip.CloseZip();
+				}
 			}
 		}
 		public void Abort()
