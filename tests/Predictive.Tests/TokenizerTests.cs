@@ -38,7 +38,7 @@ namespace Predictive.Tests
                 Assert.Equal(2, TestTree.Val(add.Metrics, MetricConstants.Difficulty));
                 Assert.Equal(4, TestTree.Val(loop.Metrics, MetricConstants.CyclomaticComplexity));
                 Assert.Equal(1, TestTree.Val(loop.Metrics, MetricConstants.ExternalCalls));
-                Assert.True(double.IsPositiveInfinity(TestTree.Val(TestTree.Mod(root, "f(void)").Metrics, MetricConstants.RCLocToLoc)));
+                Assert.Equal(0, TestTree.Val(TestTree.Mod(root, "f(void)").Metrics, MetricConstants.RCLocToLoc));
 
                 // every level holds the totals of its whole subtree
                 Assert.Equal(new double[] { 3, 1, 10, 6, 1 }, Totals(sub));

@@ -651,11 +651,13 @@ namespace PredBase.Tokenizer.CTokenizer
 		}
 
 		/// <summary>
-		/// An empty module, or one with no newline, gives loc = 0. The result is then NaN or
-		/// infinity, and this value is not cleaned the way the Halstead values are.
+		/// An empty module, or one with no newline, gives loc = 0. The ratio is then 0, as the
+		/// Halstead values are when a zero count makes them infinite or NaN.
 		/// </summary>
 		private double CalcRatioClocToLoc(int loc, int cloc)
 		{
+			if (loc == 0)
+				return 0;
 			return (double)cloc/ loc;
 		}
 
