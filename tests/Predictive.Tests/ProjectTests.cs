@@ -97,6 +97,10 @@ namespace Predictive.Tests
             Assert.True(p.DisplayProjectSettings(p));
             p.ChangeModeToErrorTrend();
             Assert.True(p.Save(Work("demo.pre"), Work("code.zip")));
+            // No file may be created in /sys: the failure is reported.
+            _dialogs.OnMessageBox(DialogResult.OK);
+            Assert.False(p.Save("/sys/demo.pre", Work("code.zip")));
+            Assert.Equal("Project File Could Not Be Saved", _dialogs.MessageBoxes[0]);
 
             Project opened = Empty();
             Assert.True(opened.OpenProject(Work("demo.pre"), Point.Empty, new Size(800, 600)));
@@ -132,7 +136,7 @@ namespace Predictive.Tests
         [Theory]
         [InlineData("rbReplaceData", 1)]
         [InlineData("rbMergeData", 2)]
-        public void Error_import_replaces_or_merges_and_shows_skipped_rows(string mode, int errors)
+        public void Error_import_replaces_or_merges_shows_skipped_rows_and_a_failed_one_keeps_them(string mode, int errors)
         {
             Project p = Created();
             CodeModule add = TestTree.Mod(p.RootLevel, "add(int a, int b)");
@@ -143,11 +147,19 @@ namespace Predictive.Tests
             Assert.Equal(5, rows.Length);
 
             File.WriteAllLines(Work("filled.csv"), rows.Select(r => r.Contains("\"add(") ? r + ",1," + DateTime.Today.ToString("yyyy-MM-dd") : r).Concat(new[] { "junk" }));
-            _dialogs.On<ErrorWizard>(w => { ((RadioButton)w.Controls.Find(mode, true)[0]).Checked = true; Dialogs.Click(w, "btnOK"); })
-                .OnFileDialog(Work("filled.csv")).OnDetails(_details);
+            Action<ErrorWizard> choose = w => { ((RadioButton)w.Controls.Find(mode, true)[0]).Checked = true; Dialogs.Click(w, "btnOK"); };
+            _dialogs.On(choose).OnFileDialog(Work("filled.csv")).OnDetails(_details);
             Assert.True(p.DisplayErrorScreen(Printer, Page));
             Assert.Equal(errors, add.Errors.Length);
             Assert.Contains("Malformed", (string)_details[0]);
+
+            // A file held open elsewhere cannot be read; the import fails and the history stays.
+            using (new FileStream(Work("filled.csv"), FileMode.Open, FileAccess.Read, FileShare.None))
+            {
+                _dialogs.On(choose).OnFileDialog(Work("filled.csv")).OnMessageBox(DialogResult.OK);
+                Assert.False(p.DisplayErrorScreen(Printer, Page));
+            }
+            Assert.Equal(errors, add.Errors.Length);
         }
 
         [Fact]
@@ -157,6 +169,11 @@ namespace Predictive.Tests
             CodeModule loop = TestTree.Mod(p.RootLevel, "loop(int n)");
             loop.AddError(new Error(DateTime.Today.AddDays(-100)));
             p.UpdateErrorStats();
+
+            // A cancelled first run of the learner leaves the mode as it was.
+            _dialogs.On<HeuristicsWizard>(w => Dialogs.Click(w, "btnOK")).On<ProgressScreen>(s => Dialogs.Click(s, "btnCancel"));
+            Assert.False(p.ChangeModeToHeuristics());
+            Assert.Equal(Project.Mode.Standard, p.CurrentMode);
 
             _dialogs.On<HeuristicsWizard>(w => { ((NumericUpDown)w.Controls.Find("nudEffortLevel", true)[0]).Value = 100; Dialogs.Click(w, "btnOK"); });
             Assert.True(p.ChangeModeToHeuristics());

@@ -440,12 +440,18 @@ namespace PredInterface.Classes
 				// tree, which is what OpenProject reads back.
 				projectStream = WriteXml.Write((int) this._CurrentMode, this._HeuristicLastRun, this.HeuristicModeValid, this._HeuristicThresholds, this._rootLevel, this._DevelopmentCycle);
 
-				save.WriteProject(this._rootLevel.Name, projectStream);
+				try
+				{
+					save.WriteProject(this._rootLevel.Name, projectStream);
 
-				// The source archive at currentZipLocation is bundled into the project file.
-				// DisplayModuleData later reads module code from it.
-				save.AppendCode(currentZipLocation);
-				save.CloseZip();
+					// The source archive at currentZipLocation is bundled into the project file.
+					// DisplayModuleData later reads module code from it.
+					save.AppendCode(currentZipLocation);
+				}
+				finally
+				{
+					save.CloseZip();
+				}
 
 				try
 				{
@@ -455,6 +461,10 @@ namespace PredInterface.Classes
 					System.IO.File.Delete(this._TemporarySaveFile);
 				}
 				catch (IOException)
+				{
+					writeFileSuccess = false;
+				}
+				catch (UnauthorizedAccessException)
 				{
 					writeFileSuccess = false;
 				}
@@ -652,7 +662,14 @@ namespace PredInterface.Classes
 					if (openFile.ShowDialog() == DialogResult.OK)
 					{
 						// Replace mode clears all existing errors before the import begins. Merge
-						// mode adds the imported errors to the existing history.
+						// mode adds the imported errors to the existing history. Each module's
+						// errors are kept first, for a failed or cancelled import to put back.
+						ArrayList modules = Level.GetAllModules(this._rootLevel);
+						ArrayList history = new ArrayList();
+						foreach (CodeModule m in modules)
+						{
+							history.Add(m.Errors);
+						}
 						if (errorScreen.Mode.Equals(ErrorWizard.Modes.Replace_Data))
 						{
 							this._rootLevel.RemoveAllErrors();
@@ -661,6 +678,7 @@ namespace PredInterface.Classes
 						PredBase.DataCommunications.ReadCSV importCSV = new PredBase.DataCommunications.ReadCSV(openFile.FileName, this._rootLevel);
 						ProgressScreen importScreen = new ProgressScreen(importCSV);
 						importScreen.ShowDialog();
+						importScreen.Dispose();
 
 						// After a successful import, stats are refreshed and heuristic thresholds
 						// are marked invalid, since they were learned from the old history.
@@ -685,9 +703,22 @@ namespace PredInterface.Classes
 								_rootLevel.CalculateRiskForErrorTrend(_DevelopmentCycle);
 							}
 						}
+						else
+						{
+							// A failed or cancelled import leaves each module's errors as they were.
+							for (int i = 0; i < modules.Count; i++)
+							{
+								((CodeModule) modules[i]).RemoveAllErrors();
+								foreach (PredBase.Classes.Error e in (PredBase.Classes.Error[]) history[i])
+								{
+									((CodeModule) modules[i]).AddError(e);
+								}
+							}
+						}
 					}
 				}
 			}
+			errorScreen.Dispose();
 
 			return errorsUpdated;
 		}
@@ -846,8 +877,8 @@ namespace PredInterface.Classes
 			if (rerunlearner)
 			{
 				HeuristicsWizard parameters = new HeuristicsWizard(this);
-				// Cancelling the wizard or declining the low-error prompt leaves the mode and the
-				// risk ratings unchanged.
+				// Cancelling the wizard or the learner, or declining the low-error prompt, leaves
+				// the mode and the risk ratings unchanged.
 				if(parameters.ShowDialog() != DialogResult.OK)
 				{
 					wasSuccess = false;
@@ -957,8 +988,8 @@ namespace PredInterface.Classes
 				}
 			}
 
-			// felt is the return value. It becomes false only when the user declines the low-error
-			// prompt, so a true result does not by itself mean new thresholds were stored.
+			// felt is the return value. It becomes false when the user declines the low-error
+			// prompt or cancels the learner, so a true result means new thresholds were stored.
 			felt = true;
 
 			// SLOC/1000 is integer division, so the line count is rounded down to whole thousands
@@ -978,6 +1009,7 @@ namespace PredInterface.Classes
 			{
 				ProgressScreen progressScreen = new ProgressScreen(learner);
 				progressScreen.ShowDialog();
+				felt = !progressScreen.Cancelled;
 				if (!progressScreen.Cancelled)
 				{
 					// Storing new thresholds marks them valid and stamps the run time. Both are
