@@ -89,5 +89,20 @@ namespace Predictive.Tests
             Assert.True(saved.DeleteQuery(saved.Queries[0]));
             Assert.Empty(saved.Queries);
         }
+
+        [Fact]
+        public void Declined_rename_onto_another_query_keeps_both()
+        {
+            Configuration config = Read();
+            Query run;
+            foreach (string name in new[] { "A", "B" })
+            {
+                _dialogs.On<frmQueryInterface>(f => { Dialogs.SetText(f, "tbQueryName", name); Filter(f, MetricConstants.Loc, ">=", "3"); Dialogs.Click(f, "btnSave"); });
+                Assert.True(config.AddQuery(out run));
+            }
+            _dialogs.On<frmQueryInterface>(f => { Dialogs.SetText(f, "tbQueryName", "B"); Dialogs.Click(f, "btnSave"); }).OnMessageBox(DialogResult.No);
+            Assert.False(config.ReplaceQuery(config.Queries[0], out run));
+            Assert.Equal(new[] { "A", "B" }, config.Queries.Select(q => q.Name));
+        }
     }
 }

@@ -328,10 +328,15 @@ namespace PredInterface.Config
 			{
 				// The old query is removed before the name check, so editing a query without
 				// renaming it raises no conflict prompt. If the user then declines an overwrite,
-				// the old query stays removed.
+				// the old query is put back in its place.
+				int index = this._Queries.IndexOf(OldQuery);
 				this._Queries.Remove(OldQuery);
                 NewQuery = f.MyQuery;
 				ret = AddOrReplaceQuery(NewQuery);
+				if (!ret && index >= 0)
+				{
+					this._Queries.Insert(index, OldQuery);
+				}
 			}
 			else
 			{
