@@ -190,6 +190,20 @@ namespace Predictive.Tests
         }
 
         [Fact]
+        public void Preferences_refuse_a_blank_folder()
+        {
+            Configuration config = Load(new ListView(), new ListView());
+            _dialogs.OnMessageBox(DialogResult.OK);
+            using (ProgConfigPro form = new ProgConfigPro(config, PreferenceTabConstants.MODULE_COLUMNS))
+            {
+                form.Show();
+                Dialogs.SetText(form, "tbDefaultSourceDirectory", "   ");
+                Dialogs.Click(form, "btnSaveChanges");
+            }
+            Assert.Equal("Invalid Source Directory", _dialogs.MessageBoxes[0]);
+        }
+
+        [Fact]
         public void Column_click_sorts_numbers_as_numbers_and_again_reverses()
         {
             ListView lv = new ListView();

@@ -1690,16 +1690,17 @@ namespace PredInterface.Forms
 		{
 			//check source
 			if(tbDefaultSourceDirectory.Text.Length == 0 || 
-				! new DirectoryInfo(tbDefaultSourceDirectory.Text).Exists)
+				! Directory.Exists(tbDefaultSourceDirectory.Text))
 			{
-				// An empty string is rejected before DirectoryInfo is built from it, because a
-				// DirectoryInfo cannot be created for an empty path.
+				// An empty string is rejected first. Directory.Exists is false, where a
+				// DirectoryInfo would throw, for a path that is blank or holds characters
+				// illegal in paths.
 				MessageBox.Show("You must enter a valid source directory", "Invalid Source Directory", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;
 			}
 			//check dest
 			if(tbDefaultOutputDirectory.Text.Length == 0 || 
-				! new DirectoryInfo(tbDefaultOutputDirectory.Text).Exists)
+				! Directory.Exists(tbDefaultOutputDirectory.Text))
 			{
 				MessageBox.Show("You must enter a valid destination directory", "Destination Directory Invalid", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;
