@@ -134,8 +134,8 @@ namespace PredInterface.Forms
 
 				try
 				{
-					// Only an open failure is wrapped; write errors escape and leave the file
-					// unclosed.
+					// Only an open failure is wrapped; write errors escape, after the file is
+					// closed.
 					sw = new StreamWriter(this.dlgSaveFile.FileName);
 				}
 				catch(Exception ex)
@@ -145,12 +145,17 @@ namespace PredInterface.Forms
 
 
 
-				foreach(string l in this.rtbDetails.Lines)
+				try
 				{
-					sw.WriteLine(l);
+					foreach(string l in this.rtbDetails.Lines)
+					{
+						sw.WriteLine(l);
+					}
 				}
-
-				sw.Close();
+				finally
+				{
+					sw.Close();
+				}
 			}
 			
 		}
