@@ -271,9 +271,8 @@ namespace HARocky
             int i = 0;
             foreach (MaxMin mm in MaxsAndMins)
             {
-                // The literal 20 matches _NumberOfSplits. Example: a range of 0 to 13 gives 0.65.
-                // A range of 0 to 1 gives 0.05.
-                decimal Interval = (decimal)((mm.MaximumValue - mm.MinimumValue) / 20);
+                // Example: a range of 0 to 13 gives 0.65. A range of 0 to 1 gives 0.05.
+                decimal Interval = (decimal)((mm.MaximumValue - mm.MinimumValue) / _NumberOfSplits);
                 // Round to 2 decimal places
                 Interval = decimal.Round(Interval, 2);
                 decimal LowVal = (decimal)mm.MinimumValue;
