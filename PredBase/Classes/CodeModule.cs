@@ -124,8 +124,7 @@ namespace PredBase.Classes
 
 		public void AddMetric(string name, double metricValue)
 		{
-			Metric newmetric = new Metric(name,metricValue);
-			AddMetric(newmetric);
+			AddMetric(new Metric(name,metricValue));
 		}
 
 

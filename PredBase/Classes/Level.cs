@@ -126,8 +126,7 @@ namespace PredBase.Classes
 
 		public void AddSubLevel(int id, string name, string filePath, string LevelPath)
 		{
-			Level localLevel = new Level(id, name, filePath, LevelPath);
-			AddSubLevel(localLevel);
+			AddSubLevel(new Level(id, name, filePath, LevelPath));
 		}
 
 		public void AddModule(CodeModule m)
@@ -142,8 +141,7 @@ namespace PredBase.Classes
 
 		public void AddMetric(string name, double metricValue)
 		{
-			Metric tmp = new Metric(name,metricValue);
-			AddMetric(tmp);
+			AddMetric(new Metric(name,metricValue));
 		}
 
 		/// <summary>
