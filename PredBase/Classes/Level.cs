@@ -337,7 +337,7 @@ namespace PredBase.Classes
 			int err6  = 0;
 			int err12 = 0;
 			int err24 = 0;
-			int ret = 0;
+			int total = 0;
 
 			ArrayList toRemove = new ArrayList();
 			foreach(Metric m in _metrics)
@@ -370,7 +370,7 @@ namespace PredBase.Classes
 				{
 					if(metric.Name.Equals(MetricConstants.NumberOfErrors))
 					{
-						ret += (int)metric.MetricValue;
+						total += (int)metric.MetricValue;
 					}
 					else if(metric.Name.Equals(MetricConstants.NumberOfErrorsIn3Months))
 					{
@@ -398,7 +398,7 @@ namespace PredBase.Classes
 				{
 					if(m.Name.Equals(MetricConstants.NumberOfErrors))
 					{
-						ret += (int)m.MetricValue;
+						total += (int)m.MetricValue;
 					}
 					else if(m.Name.Equals(MetricConstants.NumberOfErrorsIn3Months))
 					{
@@ -419,7 +419,7 @@ namespace PredBase.Classes
 				}
 			}
 			
-			this._metrics.Add(new Metric(MetricConstants.NumberOfErrors,ret));
+			this._metrics.Add(new Metric(MetricConstants.NumberOfErrors,total));
 			this._metrics.Add(new Metric(MetricConstants.NumberOfErrorsIn3Months, err3));
 			this._metrics.Add(new Metric(MetricConstants.NumberOfErrorsIn6Months, err6));
 			this._metrics.Add(new Metric(MetricConstants.NumberOfErrorsIn12Months, err12));
