@@ -24,7 +24,7 @@ namespace PredBase.DataCommunications
 
 		public MemoryStream ReadProject()
 		{
-			ZipInputStream _zip = Open();
+			ZipInputStream zipStream = Open();
 			MemoryStream ms = null;
 
 			// The archive is closed even when a damaged one makes Seek or Read throw.
@@ -32,16 +32,16 @@ namespace PredBase.DataCommunications
 			{
 				// If no entry matches, Seek leaves the stream past the last entry and Read returns
 				// an empty stream, not null. An empty project stream then fails to load as XML.
-				_zip = Seek(_zip, ProjectNameSearch);
+				zipStream = Seek(zipStream, ProjectNameSearch);
 
-				if (_zip.CanRead)
+				if (zipStream.CanRead)
 				{
-					ms = Read(_zip);
+					ms = Read(zipStream);
 				}
 			}
 			finally
 			{
-				_zip.Close();
+				zipStream.Close();
 			}
 
 			return ms;
@@ -85,7 +85,7 @@ namespace PredBase.DataCommunications
 			return new ZipInputStream( File.OpenRead(_Location) );
 		}
 
-		private MemoryStream Read(ZipInputStream _zip) 
+		private MemoryStream Read(ZipInputStream zipStream) 
 		{
 			MemoryStream returnStream = new MemoryStream();
 			int size = 2048;
@@ -94,7 +94,7 @@ namespace PredBase.DataCommunications
 			// Read the data from the file into a memory stream to send back out
 			while(true)
 			{
-				size = _zip.Read(data, 0, data.Length);
+				size = zipStream.Read(data, 0, data.Length);
 				if (size > 0) {
 					returnStream.Write(data, 0, size);
 				} else {
@@ -108,18 +108,18 @@ namespace PredBase.DataCommunications
 			return returnStream;
 		}
 
-		private ZipInputStream Seek(ZipInputStream _zip, string SearchString) 
+		private ZipInputStream Seek(ZipInputStream zipStream, string SearchString) 
 		{
 			ZipEntry TempEntry;
 
-			while ( (TempEntry = _zip.GetNextEntry() ) != null) {
+			while ( (TempEntry = zipStream.GetNextEntry() ) != null) {
 				if (TempEntry.Name.IndexOf(SearchString, 0) >= 0) 
 				{
 					break;
 				}
 			}
 
-			return _zip;
+			return zipStream;
 		}
 	}
 }
