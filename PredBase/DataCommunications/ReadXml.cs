@@ -157,14 +157,14 @@ namespace PredBase.DataCommunications
 		/// </summary>
 		private void GetThresholds(XmlNode node) 
 		{
-			XmlNode Threshold = node.SelectSingleNode("CurrentStatus");
-			_HeuristicModeValid = Boolean.Parse(Threshold.InnerText);
+			XmlNode ThresholdNode = node.SelectSingleNode("CurrentStatus");
+			_HeuristicModeValid = Boolean.Parse(ThresholdNode.InnerText);
 
-			Threshold = node.SelectSingleNode("LastRunDate");
-			_HeuristicLastRun = ParseDate(Threshold.InnerText);
+			ThresholdNode = node.SelectSingleNode("LastRunDate");
+			_HeuristicLastRun = ParseDate(ThresholdNode.InnerText);
 
-			Threshold = node.SelectSingleNode("Metrics");
-			XmlGetThresholdMetricRanges(Threshold);
+			ThresholdNode = node.SelectSingleNode("Metrics");
+			XmlGetThresholdMetricRanges(ThresholdNode);
 
 		}
 
@@ -378,12 +378,12 @@ namespace PredBase.DataCommunications
 			ArrayList metricRanges = new ArrayList();
 			XmlNodeList NodeList = node.SelectNodes("Range");
 
-			string LangOp, gcval, lcval, upper, lower;
+			string typeval, gcval, lcval, upper, lower;
 
 			foreach (XmlNode Xrange in NodeList)
 			{
 				ThresholdNode = Xrange.SelectSingleNode("Type");
-				LangOp = ThresholdNode.InnerText;
+				typeval = ThresholdNode.InnerText;
 
 				ThresholdNode = Xrange.SelectSingleNode("GreaterComparison");
 				gcval = ThresholdNode.InnerText;
@@ -400,11 +400,11 @@ namespace PredBase.DataCommunications
 				ThresholdNode = Xrange.SelectSingleNode("LesserValue");
 				lower = ThresholdNode.InnerText.Replace(',', '.');
 
-				if ( ((MetricRange.TypeOfComparison)Int32.Parse(LangOp)).Equals(MetricRange.TypeOfComparison.Conjunction) ) 
+				if ( ((MetricRange.TypeOfComparison)Int32.Parse(typeval)).Equals(MetricRange.TypeOfComparison.Conjunction) ) 
 					{
 					metricRanges.Add(new MetricRange((MetricRange.Comparator)Int32.Parse(gcval), (MetricRange.Comparator)Int32.Parse(lcval), XmlConvert.ToDouble(upper), XmlConvert.ToDouble(lower)));
 				}
-				else if ( ((MetricRange.TypeOfComparison)Int32.Parse(LangOp)).Equals(MetricRange.TypeOfComparison.Greater) ) 
+				else if ( ((MetricRange.TypeOfComparison)Int32.Parse(typeval)).Equals(MetricRange.TypeOfComparison.Greater) ) 
 				{
 					metricRanges.Add(new MetricRange((MetricRange.Comparator)Int32.Parse(gcval), XmlConvert.ToDouble(upper)));
 				}
@@ -454,9 +454,7 @@ namespace PredBase.DataCommunications
 			if ((LevelNumber == null) || (LevelName == null) || (FilePath == null) || (LevelNumber.Length == 0) || (LevelName.Length == 0) || (FilePath.Length == 0)) { throw new Exception("Malformed XML Document"); }
 
 			// else we got all the information we needed, so create a new level
-			Level retVal = new Level(Int32.Parse(LevelNumber), LevelName, FilePath, LevelPath, ignore);
-
-			return retVal;
+			return new Level(Int32.Parse(LevelNumber), LevelName, FilePath, LevelPath, ignore);
 		}
 
 		/// <summary>
@@ -487,9 +485,7 @@ namespace PredBase.DataCommunications
 			if ((modName.Length == 0) || (modFile.Length == 0)) { throw new Exception("Malformed XML Document"); }
 
 			// else we got all the information we needed, so create a new module
-			CodeModule retVal = new CodeModule(modName, path+"\\"+modFile, codeFile, LevelPath, ignore);
-
-			return retVal;
+			return new CodeModule(modName, path+"\\"+modFile, codeFile, LevelPath, ignore);
 		}
 
 		/// <summary>
@@ -511,9 +507,7 @@ namespace PredBase.DataCommunications
 			if ((metName.Length == 0) || (metVal.Length == 0)) { throw new Exception("Malformed XML Document"); }
 
 			// XmlConvert reads the culture-independent form that WriteXml writes, INF included.
-			Metric retVal = new Metric(metName, XmlConvert.ToDouble(metVal));
-
-			return retVal;
+			return new Metric(metName, XmlConvert.ToDouble(metVal));
 		}
 
 		/// <summary>
@@ -533,9 +527,7 @@ namespace PredBase.DataCommunications
 
 			if (dateOpened.Length == 0) { throw new Exception("Malformed XML Document"); }
 
-			Error TempError = new Error( ParseDate(dateOpened) );
-
-			return TempError;
+			return new Error( ParseDate(dateOpened) );
 		}
 
 		/// <summary>
