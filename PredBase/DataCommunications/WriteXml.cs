@@ -107,18 +107,18 @@ namespace PredBase.DataCommunications
         /// <summary>
         /// Recursively writes the levels and modules to the given writer
         /// </summary>
-        /// <param name="levels">Level to Write</param>
-        private static void Write(Level levels, XmlTextWriter writer)
+        /// <param name="level">Level to Write</param>
+        private static void Write(Level level, XmlTextWriter writer)
         {
             writer.WriteStartElement("Level");
 
-            writer.WriteElementString("Name", levels.Name);
-            writer.WriteElementString("Filepath", levels.FilePath);
-            writer.WriteElementString("LevelID", levels.Id.ToString());
-            writer.WriteElementString("Ignore", levels.IgnoreTag.ToString());
+            writer.WriteElementString("Name", level.Name);
+            writer.WriteElementString("Filepath", level.FilePath);
+            writer.WriteElementString("LevelID", level.Id.ToString());
+            writer.WriteElementString("Ignore", level.IgnoreTag.ToString());
 
             writer.WriteStartElement("Metrics");
-            foreach (Metric m in levels.Metrics)
+            foreach (Metric m in level.Metrics)
             {
                 WriteMetric(writer, m.Name, m.MetricValue);
             }
@@ -126,16 +126,16 @@ namespace PredBase.DataCommunications
 
             // Sub levels are nested inside their parent's element, ahead of that parent's Modules
             // element.
-            foreach (Level l in levels.SubLevels)
+            foreach (Level l in level.SubLevels)
             {
                 Write(l, writer);
             }
 
             // The Modules element is left out when a level has no modules.
-            if (levels.Modules.Count > 0)
+            if (level.Modules.Count > 0)
             {
                 writer.WriteStartElement("Modules");
-                foreach (CodeModule m in levels.Modules)
+                foreach (CodeModule m in level.Modules)
                 {
                     writer.WriteStartElement("CodeModule");
                     writer.WriteElementString("Name", m.Name);
