@@ -132,17 +132,13 @@ namespace PredBase.DataCommunications
         /// <returns>Boolean value based on success.</returns>
         public bool ExportModules(ArrayList ColumnList, Level root)
         {
-            bool retVal;
-           
             // Flattens the whole tree, so every module from every level lands on one sheet in the
             // order GetAllModules returns them.
             CodeModule [] TempModules = (CodeModule []) Level.GetAllModules(root).ToArray(typeof(CodeModule));
 
             // The sheet is named after the root; ExportModuleListView cuts the name to 30
             // characters.
-            retVal = this.ExportModuleListView(ColumnList, root.Name, TempModules);
-
-            return retVal;
+            return this.ExportModuleListView(ColumnList, root.Name, TempModules);
         }
 
         /// <summary>
@@ -369,7 +365,7 @@ namespace PredBase.DataCommunications
         /// </summary>
         /// <param name="row">Row object that the information will be written to.</param>
         /// <param name="mod">Contains the metric information for the specific module.</param>
-        private void WriteModuleInfo(WorksheetRow row, CodeModule mod, bool WriteColumnName)
+        private void WriteModuleInfo(WorksheetRow row, CodeModule mod, bool WriteNameColumn)
         {
             //Variable used to indicate if a metric has been found
             bool Found;
@@ -382,7 +378,7 @@ namespace PredBase.DataCommunications
                 {
                     // Name columns are written only when asked for; in the path view
                     // WriteModulePath has already put them in the row.
-                    if (WriteColumnName)
+                    if (WriteNameColumn)
                     {
                         if (mod.Risk == RiskHigh)
                         {
@@ -400,14 +396,14 @@ namespace PredBase.DataCommunications
                 }
                 else if (s.Equals(MetricConstants.Filename))
                 {
-                    if (WriteColumnName)
+                    if (WriteNameColumn)
                     {
                         row.Cells.Add(new WorksheetCell(mod.FileName));
                     }
                 }
                 else if (s.Equals(MetricConstants.LevelPath))
                 {
-                    if (WriteColumnName)
+                    if (WriteNameColumn)
                     {
                         row.Cells.Add(new WorksheetCell(mod.LevelPath));
                     }
