@@ -56,13 +56,9 @@ namespace PredBase.DataCommunications
 		//for modules
 		public bool ExportModules(ArrayList ColumnList, Level root)
 		{
-			bool ret_val = true;
-
 			CodeModule[] ModuleArray = (CodeModule[])(Level.GetAllModules(root)).ToArray( typeof(CodeModule) );
 
-			ret_val = ExportModuleListView(ColumnList, root.Name, ModuleArray);
-
-			return ret_val;
+			return ExportModuleListView(ColumnList, root.Name, ModuleArray);
 		}
 
 		//for levels
