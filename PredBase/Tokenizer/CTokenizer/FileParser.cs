@@ -645,7 +645,7 @@ namespace PredBase.Tokenizer.CTokenizer
 			string curWord = "";//The current word we are looking at
 			string potWord = "";//A potential word (that is, a word that could be the next function)
 			string potParams = "";//The parameter list of the potential word (for overloaded functions)
-			char pushedChar = (char)'\0'; // used to save a character when we find a colon as the last character
+			char pushedChar = '\0'; // used to save a character when we find a colon as the last character
 			// The reader is opened before the try, so if opening fails, the finally block never
 			// runs with a null reader.
 			sr = new StreamReader( _file.FullName );//Open up a new stream
@@ -653,7 +653,7 @@ namespace PredBase.Tokenizer.CTokenizer
 			{
 				for( ; ; )
 				{
-					if( pushedChar == (char)'\0' )
+					if( pushedChar == '\0' )
 					{
 						if( GetNextChar( sr, out nextC ) == -1 )
 						{
@@ -663,7 +663,7 @@ namespace PredBase.Tokenizer.CTokenizer
 					else
 					{
 						nextC = pushedChar;
-						pushedChar = (char)'\0';
+						pushedChar = '\0';
 					}
 					bool whatHappened = false; //bool is set to true if remainder of comment, quote, or literal is removed
 					string thrown; //used for throwing away the comment
@@ -785,7 +785,7 @@ namespace PredBase.Tokenizer.CTokenizer
 											curWord = "";
 											potWord = "";
 											//set the char of consumption
-											pushedChar = (char)'\0';
+											pushedChar = '\0';
 										}
 										else
 										{
