@@ -102,7 +102,7 @@ namespace PredBase.Tokenizer.CTokenizer
 			bool retValue = false;
 			// The line is captured before reading, so an EOF error reports where the construct
 			// began, not where the file ended.
-			int x = _currentLine;
+			int startLine = _currentLine;
 			comment = "";
 			//need to check for a comment
 			if( c.Equals( '/' ) )
@@ -150,7 +150,7 @@ namespace PredBase.Tokenizer.CTokenizer
 					}
 					if( eof != 1 )
 					{
-						throw new PredBase.Exceptions.EOFException("End of File encountered during multi-line comment.\n" + "Line Number: " + x.ToString() + "\n");
+						throw new PredBase.Exceptions.EOFException("End of File encountered during multi-line comment.\n" + "Line Number: " + startLine.ToString() + "\n");
 					}
 					retValue = true;
 				}
@@ -168,7 +168,7 @@ namespace PredBase.Tokenizer.CTokenizer
 		{
 			char outputChar;
 			bool retValue = false;
-			int x = _currentLine;
+			int startLine = _currentLine;
 			quote = "";
 			//need to check for a quote
 			if( c.Equals( '"' ) )
@@ -198,7 +198,7 @@ namespace PredBase.Tokenizer.CTokenizer
 				if( eof != 1 )
 				{
 					throw new PredBase.Exceptions.EOFException("EOF reached inside quotation.\n"+ 
-						"Line Number: "+x.ToString()+"\n");
+						"Line Number: "+startLine.ToString()+"\n");
 				}
 				retValue = true;
 			}
@@ -215,7 +215,7 @@ namespace PredBase.Tokenizer.CTokenizer
 		{
 			char outputChar;
 			bool retValue = false;
-			int x = _currentLine;
+			int startLine = _currentLine;
 			literal = "";
             //need to check for a literal
 			if( c.Equals( '\'' ) )
@@ -243,7 +243,7 @@ namespace PredBase.Tokenizer.CTokenizer
 				if( eof != 1 )
 				{
 					throw new PredBase.Exceptions.EOFException("EOF reached inside literal.\n"+ 
-						"Line Number: "+x.ToString()+"\n");
+						"Line Number: "+startLine.ToString()+"\n");
 				}
 				retValue = true;
 			}
@@ -331,7 +331,7 @@ namespace PredBase.Tokenizer.CTokenizer
 			// list starts with "(".
 			int parenCount = 1;
 			char nextC;
-			int x = _currentLine;
+			int startLine = _currentLine;
 			bool haveWhiteSpace = false;
 			string paramList = @"(";
 			int eof = 0;
@@ -386,7 +386,7 @@ namespace PredBase.Tokenizer.CTokenizer
 			if( eof != 1 )
 			{
 				throw new PredBase.Exceptions.EOFException("Encountered EOF while getting potential parameter list.\n" + 
-					"Line Number: " + x.ToString() + "\n");
+					"Line Number: " + startLine.ToString() + "\n");
 			}
 			return paramList;
 		}
@@ -401,7 +401,7 @@ namespace PredBase.Tokenizer.CTokenizer
 		{
 			bool hadPragma = true;
 			int eof = 0;
-			int x = _currentLine;
+			int startLine = _currentLine;
 			if( currentWord.Equals( "#pragma" ) )
 			{
 				char nextChar;
@@ -416,7 +416,7 @@ namespace PredBase.Tokenizer.CTokenizer
 				if( eof != 1 )
 				{
 					throw new PredBase.Exceptions.EOFException("Got EOF while removing pragma.\n" + 
-						"Line Number: " + x.ToString() + "\n" );
+						"Line Number: " + startLine.ToString() + "\n" );
 				}
 			}
 			else
@@ -442,7 +442,7 @@ namespace PredBase.Tokenizer.CTokenizer
 			*/
 #endregion
 			char nextC;
-			int x = _currentLine;
+			int startLine = _currentLine;
 			int eof = 0;
 			while( GetNextChar( sr, out nextC ) != -1 )
 			{
@@ -518,7 +518,7 @@ namespace PredBase.Tokenizer.CTokenizer
 			if( eof != 1 )
 			{
 				throw new PredBase.Exceptions.EOFException("Got EOF while checking for module.\n" + 
-					"Line Number: " + x.ToString() + "\n" );
+					"Line Number: " + startLine.ToString() + "\n" );
 			}
 			// consumedChar is the last character read. It is '{' when true is returned, otherwise
 			// the character that ended the check.
@@ -541,7 +541,7 @@ namespace PredBase.Tokenizer.CTokenizer
 #endregion
 			int parenCount = 1;
 			char nextC;
-			int x = _currentLine;
+			int startLine = _currentLine;
 			string thrown;
 			int eof = 0;
 			while( GetNextChar( sr, out nextC ) != -1 )
@@ -576,7 +576,7 @@ namespace PredBase.Tokenizer.CTokenizer
 			if( eof != 1 )
 			{
 				throw new PredBase.Exceptions.EOFException("Encountered EOF while trying to get closing paren.\n" + 
-					"Line Number: " + x.ToString() + "\n");
+					"Line Number: " + startLine.ToString() + "\n");
 			}
 		}
 		/// <summary>
@@ -732,7 +732,7 @@ namespace PredBase.Tokenizer.CTokenizer
 											// body, so braceCount begins at 1.
 											string moduleData = "{";
 											int braceCount = 1;
-											int xCount = _currentLine;
+											int startLine = _currentLine;
 											int eof = 0;
 											//keep count until we reach the end of this module
 											while( braceCount != 0 )
@@ -741,7 +741,7 @@ namespace PredBase.Tokenizer.CTokenizer
 												if( eof == -1 )
 												{
 													throw new PredBase.Exceptions.EOFException("Got EOF while retrieving module data.\n" + 
-														"Line Number: " + xCount.ToString() + "\n" );
+														"Line Number: " + startLine.ToString() + "\n" );
 												}
 												string commentHolder;
 												// Comments, strings and character literals are
