@@ -211,7 +211,7 @@ namespace PredBase.Tokenizer.CTokenizer
 		/// <param name="c">the char to check for literal</param>
 		/// <param name="literal">the string to return containing the remainder of literal is c is indeed a literal</param>
 		/// <returns>whether c is a literal</returns>
-		private bool checkForAndRemoveStringLiteral( StreamReader sr, char c, out string literal )
+		private bool checkForAndRemoveCharLiteral( StreamReader sr, char c, out string literal )
 		{
 			char outputChar;
 			bool retValue = false;
@@ -346,7 +346,7 @@ namespace PredBase.Tokenizer.CTokenizer
 					didRemove = checkForAndRemoveQuote( sr, nextC, out removed );
 					if( !didRemove )
 					{
-						didRemove = checkForAndRemoveStringLiteral( sr, nextC, out removed );
+						didRemove = checkForAndRemoveCharLiteral( sr, nextC, out removed );
 						if( !didRemove )
 						{
 							didRemove = isWhiteSpace( nextC );
@@ -474,7 +474,7 @@ namespace PredBase.Tokenizer.CTokenizer
 								whatHappened = checkForAndRemoveQuote( sr, nextC, out comment );
 								if( !whatHappened )
 								{
-									whatHappened = checkForAndRemoveStringLiteral( sr, nextC, out comment );
+									whatHappened = checkForAndRemoveCharLiteral( sr, nextC, out comment );
 									if( !whatHappened )
 									{
 										if( nextC.Equals( '{' ) )
@@ -553,7 +553,7 @@ namespace PredBase.Tokenizer.CTokenizer
 					whatHappened = checkForAndRemoveQuote( sr, nextC, out thrown );
 					if( !whatHappened )
 					{
-						whatHappened = checkForAndRemoveStringLiteral( sr, nextC, out thrown );
+						whatHappened = checkForAndRemoveCharLiteral( sr, nextC, out thrown );
 						if( !whatHappened )
 						{
 							if( nextC.Equals( '(' ) )
@@ -674,7 +674,7 @@ namespace PredBase.Tokenizer.CTokenizer
 						whatHappened = checkForAndRemoveQuote( sr, nextC, out thrown );
 						if( !whatHappened )
 						{
-							whatHappened = checkForAndRemoveStringLiteral( sr, nextC, out thrown );
+							whatHappened = checkForAndRemoveCharLiteral( sr, nextC, out thrown );
 							if( !whatHappened )
 							{
 #region Break Out (Possible Function Name Check
@@ -756,7 +756,7 @@ namespace PredBase.Tokenizer.CTokenizer
 												{
 													moduleData += commentHolder;
 												}
-												else if( checkForAndRemoveStringLiteral( sr, nextC, out commentHolder ) )
+												else if( checkForAndRemoveCharLiteral( sr, nextC, out commentHolder ) )
 												{
 													moduleData += commentHolder;
 												}
