@@ -723,9 +723,9 @@ namespace PredBase.Tokenizer.CTokenizer
 										//take out any ampersands at the beginning
 										curWord = removeSpecial( curWord );
 										//check for a valid word
-										bool didHappen = checkForValidWord( curWord );
+										bool isValidWord = checkForValidWord( curWord );
 										//if it was truly a module
-										if( whatHappened && didHappen != false )
+										if( whatHappened && isValidWord != false )
 										{
 #region copy out the next couple of remaining characters to find the end brace for the module
 											// The '{' that checkForModule consumed starts the
