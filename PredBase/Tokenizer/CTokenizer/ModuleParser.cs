@@ -295,7 +295,7 @@ namespace PredBase.Tokenizer.CTokenizer
 			bool gotToken = false;
 			int i;
 			char c;
-			int numNodes=0;
+			int status=0;
 			int vg=0;
 
 			for (i = 0; i < _myModule.Data.Length; i++)
@@ -311,9 +311,9 @@ namespace PredBase.Tokenizer.CTokenizer
 						i++;//jump to next character
 						if (i >= _myModule.Data.Length)//error checking
 						{
-							// A value of -1 in numNodes only signals an early exit from the scan.
+							// A value of -1 in status only signals an early exit from the scan.
 							// The vg counted so far is still returned.
-							numNodes = -1;
+							status = -1;
 							break;
 						}
 						do
@@ -321,13 +321,13 @@ namespace PredBase.Tokenizer.CTokenizer
 							i++;//jump to next character
 							if (i >= _myModule.Data.Length)//error checking
 							{
-								numNodes = -1;
+								status = -1;
 								break;
 							}
 							c = _myModule.Data[i];
 						}
 						while (!c.Equals('\n'));
-						if (numNodes == -1)
+						if (status == -1)
 							break;
 					}
 					else if (cNext.Equals('*')) //multiline comment
@@ -335,7 +335,7 @@ namespace PredBase.Tokenizer.CTokenizer
 						i++;//jump to next character
 						if (i >= _myModule.Data.Length)//error checking
 						{
-							numNodes = -1;
+							status = -1;
 							break;
 						}
 						while (true) 
@@ -343,7 +343,7 @@ namespace PredBase.Tokenizer.CTokenizer
 							i++;//jump to next character
 							if (i >= _myModule.Data.Length)//error checking
 							{
-								numNodes = -1;
+								status = -1;
 								break;
 							}
 							c = _myModule.Data[i];
@@ -351,7 +351,7 @@ namespace PredBase.Tokenizer.CTokenizer
 							{
 								if (++i >= _myModule.Data.Length)//error checking
 								{
-									numNodes = -1;
+									status = -1;
 									break;
 								}
 								c = _myModule.Data[i];
@@ -360,7 +360,7 @@ namespace PredBase.Tokenizer.CTokenizer
 								i--; // the next character is looked at again: it may start the closing "*/"
 							}
 						}
-						if (numNodes == -1)
+						if (status == -1)
 							break;
 					}
 					else
@@ -371,7 +371,7 @@ namespace PredBase.Tokenizer.CTokenizer
 					i++;//jump to next character
 					if (i >= _myModule.Data.Length)//error checking
 					{
-						numNodes = -1;
+						status = -1;
 						break;
 					}
 					c = _myModule.Data[i];
@@ -382,12 +382,12 @@ namespace PredBase.Tokenizer.CTokenizer
 						i++;//jump to next character
 						if (i >= _myModule.Data.Length)//error checking
 						{
-							numNodes = -1;
+							status = -1;
 							break;
 						}
 						c = _myModule.Data[i];
 					}
-					if (numNodes == -1)
+					if (status == -1)
 						break;
 				}
 				else if (c.Equals(' ') || c.Equals('\n') || c.Equals('\r') || c.Equals('\t') || c.Equals(';'))
@@ -419,7 +419,7 @@ namespace PredBase.Tokenizer.CTokenizer
 							i++;//jump to next character
 							if (i >= _myModule.Data.Length)//error checking
 							{
-								numNodes = -1;
+								status = -1;
 								break;
 							}
 							c = _myModule.Data[i];
@@ -432,7 +432,7 @@ namespace PredBase.Tokenizer.CTokenizer
 							else if (c.Equals('|') && cLast.Equals('|'))
 								vg++;
 						}
-						if (numNodes == -1)
+						if (status == -1)
 							break;
 						else
 							continue;
