@@ -1002,12 +1002,12 @@ namespace PredBase.Tokenizer.CTokenizer
 
 		private double CalcHalsteadVolume(double length, double vocabulary)
 		{ 
-			return (double) (length * Math.Log(vocabulary,2));
+			return length * Math.Log(vocabulary,2);
 		}
 
 		private double CalcHalsteadLevel(int numUniqueOperators, int numUniqueOperands, double totalOperands)
 		{
-			return ((double)2/numUniqueOperators) * ((double)numUniqueOperands/(double)totalOperands);
+			return ((double)2/numUniqueOperators) * ((double)numUniqueOperands/totalOperands);
 		}
 
 		private double CalcHalsteadIntelligentContent(double Level, double volume)
@@ -1031,7 +1031,7 @@ namespace PredBase.Tokenizer.CTokenizer
 		private double CalcHalsteadDifficulty(int uniqueOperators,int uniqueOperands,double totalOperands)
 		{
 			//sometimes divides by zero...
-			return ((uniqueOperators/(double)2) * ((double)totalOperands/(uniqueOperands)));
+			return ((uniqueOperators/(double)2) * (totalOperands/(uniqueOperands)));
 		}
 	}
 }
