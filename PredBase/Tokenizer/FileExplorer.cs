@@ -51,8 +51,7 @@ namespace PredBase.Tokenizer
 				throw new Exception("Source directory doesn't exist: " + SourceDirectory);
 			}
 
-			FileInfo[] f = di.GetFiles();
-			foreach (FileInfo fi in f) 
+			foreach (FileInfo fi in di.GetFiles()) 
 			{
 				if (CheckFile(fi.Extension)) 
 				{
@@ -69,10 +68,9 @@ namespace PredBase.Tokenizer
 				throw new Exception("Source directory doesn't exist: " + SourceDirectory);
 			}
 
-			DirectoryInfo[] f = di.GetDirectories();
-			foreach (DirectoryInfo fi in f) 
+			foreach (DirectoryInfo d in di.GetDirectories()) 
 			{
-				_folders.Add(fi);
+				_folders.Add(d);
 			}
 		}
 
