@@ -189,8 +189,7 @@ namespace PredBase.Tokenizer
 				}
 				catch(EOFException er)
 				{
-					TokenizerError me = new TokenizerError(_currentFile, er.Message);
-					_errors.Add(me);
+					_errors.Add(new TokenizerError(_currentFile, er.Message));
 				}
 
 				// loop through each generated module
