@@ -143,7 +143,7 @@ namespace PredInterface.Classes
 				{
 					// Any exception while reading the archive counts as a failed open. A null
 					// stream is also treated as a failure below.
-					codeData = (MemoryStream) code.ReadProject();
+					codeData = code.ReadProject();
 				} catch {
 					fileOpened = false;
 				}
@@ -152,7 +152,7 @@ namespace PredInterface.Classes
 				{
 					if (codeData != null)
 					{
-						reader = new ReadXml((MemoryStream) code.ReadProject());
+						reader = new ReadXml(code.ReadProject());
 						// The XML is parsed on a background thread while this UI thread polls it.
 						// Application.DoEvents keeps the open screen and its Cancel button
 						// responsive during the parse.
