@@ -959,7 +959,7 @@ namespace PredInterface.Classes
 			// EffortLevel is taken as a percentage and passed on as a fraction. For example, 50
 			// becomes 0.5.
 			RockyLearner learner = new RockyLearner(_rootLevel, EffortLevel / 100.0);
-			bool felt;
+			bool proceed;
 			int numErrors = 0;
 			int SLOC = 0;
 			int i = 0;
@@ -988,9 +988,9 @@ namespace PredInterface.Classes
 				}
 			}
 
-			// felt is the return value. It becomes false when the user declines the low-error
+			// proceed is the return value. It becomes false when the user declines the low-error
 			// prompt or cancels the learner, so a true result means new thresholds were stored.
-			felt = true;
+			proceed = true;
 
 			// SLOC/1000 is integer division, so the line count is rounded down to whole thousands
 			// before scaling. For example, 25,000 lines gives 25 * 13.7 * 0.07 = 23.975, so a
@@ -1001,15 +1001,15 @@ namespace PredInterface.Classes
 				DialogResult heuristicModeCheck = MessageBox.Show("Your project does not have the minimum percentage of errors recommended by BELDEREN for using Heuristics Mode.  Would you like to proceed with the mode change anyway?", "Proceed?", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 				if (heuristicModeCheck.Equals(DialogResult.No))
 				{
-					felt = false;
+					proceed = false;
 				}
 			}
 
-			if (felt)
+			if (proceed)
 			{
 				ProgressScreen progressScreen = new ProgressScreen(learner);
 				progressScreen.ShowDialog();
-				felt = !progressScreen.Cancelled;
+				proceed = !progressScreen.Cancelled;
 				if (!progressScreen.Cancelled)
 				{
 					// Storing new thresholds marks them valid and stamps the run time. Both are
@@ -1026,7 +1026,7 @@ namespace PredInterface.Classes
 				}
 			}
 
-			return felt;
+			return proceed;
 		}
 	}
 }
