@@ -248,7 +248,7 @@ namespace PredInterface.Classes
 				}
 				else
 				{
-					bool flag = false;
+					bool found = false;
 					foreach(Metric m in l.Metrics)
 					{
 						if(m.Name.Equals(c.Text))
@@ -262,11 +262,11 @@ namespace PredInterface.Classes
 								item.Text = m.MetricValue.ToString();
 								first = false;
 							}
-							flag = true;
+							found = true;
 							break;
 						}
 					}
-					if(!flag)
+					if(!found)
 					{
 						if(!first)
 						{
@@ -377,7 +377,7 @@ namespace PredInterface.Classes
 				}
 				else
 				{
-					bool flag = false;
+					bool found = false;
 					foreach(Metric met in m.Metrics)
 					{
 						if(met.Name.Equals(c.Text))
@@ -418,11 +418,11 @@ namespace PredInterface.Classes
 									item.BackColor = Config.LowColor;
 								}
 							}
-							flag = true;
+							found = true;
 							break;
 						}
 					}
-					if(!flag)
+					if(!found)
 					{
 						if(!first)
 						{
