@@ -285,13 +285,13 @@ namespace PredInterface.Classes
 			// set color of the level name to its risk
 			if(levelNameItem != null)
 			{
-				// Risk 2 is high and 1 is medium; any other value, negative ones included, is
+				// Any risk other than High or Medium, negative values included, is
 				// shown as low.
-				if(l.Risk == 2)
+				if(l.Risk == (int)RiskLevels.RiskLevel.High)
 				{
 					levelNameItem.BackColor = Config.HighColor;
 				}
-				else if(l.Risk == 1)
+				else if(l.Risk == (int)RiskLevels.RiskLevel.Medium)
 				{
 					levelNameItem.BackColor = Config.MediumColor;
 				}
@@ -302,11 +302,11 @@ namespace PredInterface.Classes
 			}
 			else
 			{
-				if(l.Risk == 2)
+				if(l.Risk == (int)RiskLevels.RiskLevel.High)
 				{
 					item.BackColor = Config.HighColor;
 				}
-				else if(l.Risk == 1)
+				else if(l.Risk == (int)RiskLevels.RiskLevel.Medium)
 				{
 					item.BackColor = Config.MediumColor;
 				}
@@ -388,11 +388,11 @@ namespace PredInterface.Classes
 								// decimals, e.g. 3.5 becomes "3.50"; it is this text that the
 								// comparer parses back to a number.
 								item.SubItems.Add(met.MetricValue.ToString("f"));
-								if(met.Risk == 2)
+								if(met.Risk == (int)RiskLevels.RiskLevel.High)
 								{
 									item.SubItems[item.SubItems.Count - 1].BackColor = Config.HighColor;
 								}
-								else if(met.Risk == 1)
+								else if(met.Risk == (int)RiskLevels.RiskLevel.Medium)
 								{
 									item.SubItems[item.SubItems.Count - 1].BackColor = Config.MediumColor;
 								}
@@ -405,11 +405,11 @@ namespace PredInterface.Classes
 							{
 								item.Text = met.MetricValue.ToString("f");
 								first = false;
-								if(met.Risk == 2)
+								if(met.Risk == (int)RiskLevels.RiskLevel.High)
 								{
 									item.BackColor = Config.HighColor;
 								}
-								else if(met.Risk == 1)
+								else if(met.Risk == (int)RiskLevels.RiskLevel.Medium)
 								{
 									item.BackColor = Config.MediumColor;
 								}
@@ -438,11 +438,11 @@ namespace PredInterface.Classes
 			}
 			if(moduleNameItem != null)
 			{
-				if(m.Risk == 2)
+				if(m.Risk == (int)RiskLevels.RiskLevel.High)
 				{
 					moduleNameItem.BackColor = Config.HighColor;
 				}
-				else if(m.Risk == 1)
+				else if(m.Risk == (int)RiskLevels.RiskLevel.Medium)
 				{
 					moduleNameItem.BackColor = Config.MediumColor;
 				}
@@ -453,11 +453,11 @@ namespace PredInterface.Classes
 			}
 			else
 			{
-				if(m.Risk == 2)
+				if(m.Risk == (int)RiskLevels.RiskLevel.High)
 				{
 					item.BackColor = Config.HighColor;
 				}
-				else if(m.Risk == 1)
+				else if(m.Risk == (int)RiskLevels.RiskLevel.Medium)
 				{
 					item.BackColor = Config.MediumColor;
 				}
@@ -468,14 +468,14 @@ namespace PredInterface.Classes
 			}
 			// The item is fully built before the filter is applied; null is returned when the
 			// module's risk level is hidden.
-			if(m.Risk == 2)
+			if(m.Risk == (int)RiskLevels.RiskLevel.High)
 			{
 				if(!showHigh)
 				{
 					item = null;
 				}
 			}
-			else if(m.Risk == 1)
+			else if(m.Risk == (int)RiskLevels.RiskLevel.Medium)
 			{
 				if(!showMedium)
 				{
