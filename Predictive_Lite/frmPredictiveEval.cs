@@ -213,11 +213,11 @@ namespace Predictive_Lite
 			// and exits.
 			domain.UnhandledException +=new UnhandledExceptionEventHandler(DefaultExceptionHandler);
 			fileLocation = null;
-			System.Diagnostics.Process[] myarray;
+			System.Diagnostics.Process[] processes;
 			// The list includes this process, so a count above one means another copy with the
 			// same process name is already running.
-			myarray=System.Diagnostics.Process.GetProcessesByName("Predictive_Eval");
-			if(myarray.Length > 1)
+			processes=System.Diagnostics.Process.GetProcessesByName("Predictive_Eval");
+			if(processes.Length > 1)
 			{
 				System.Windows.Forms.MessageBox.Show ("There is already an instance of this application running.  Multiple instances are not supported.",
 					"Multiple Instances Not Supported", MessageBoxButtons.OK,MessageBoxIcon.Stop);
