@@ -62,8 +62,8 @@ namespace PredInterface.Forms
 		private System.Windows.Forms.ListBox lbModuleStandardAvailableColumns;
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.Label label2;
-		private System.Windows.Forms.Button button7;
-		private System.Windows.Forms.Button button8;
+		private System.Windows.Forms.Button btnModuleErrorTrendMoveDown;
+		private System.Windows.Forms.Button btnModuleErrorTrendMoveUp;
 		private System.Windows.Forms.Label label3;
 		private System.Windows.Forms.Label label4;
 		private System.Windows.Forms.TabControl tcLevelColumns;
@@ -306,8 +306,8 @@ namespace PredInterface.Forms
 			this.lbModuleHeuristicAvailableColumns = new System.Windows.Forms.ListBox();
 			this.tpErrorTrend = new System.Windows.Forms.TabPage();
 			this.btnRestoreDefaultErrorTrendModuleList = new System.Windows.Forms.Button();
-			this.button7 = new System.Windows.Forms.Button();
-			this.button8 = new System.Windows.Forms.Button();
+			this.btnModuleErrorTrendMoveDown = new System.Windows.Forms.Button();
+			this.btnModuleErrorTrendMoveUp = new System.Windows.Forms.Button();
 			this.btnModuleErrorTrendMoveLeft = new System.Windows.Forms.Button();
 			this.btnModuleErrorTrendMoveRight = new System.Windows.Forms.Button();
 			this.label3 = new System.Windows.Forms.Label();
@@ -829,8 +829,8 @@ namespace PredInterface.Forms
 			// tpErrorTrend
 			// 
 			this.tpErrorTrend.Controls.Add(this.btnRestoreDefaultErrorTrendModuleList);
-			this.tpErrorTrend.Controls.Add(this.button7);
-			this.tpErrorTrend.Controls.Add(this.button8);
+			this.tpErrorTrend.Controls.Add(this.btnModuleErrorTrendMoveDown);
+			this.tpErrorTrend.Controls.Add(this.btnModuleErrorTrendMoveUp);
 			this.tpErrorTrend.Controls.Add(this.btnModuleErrorTrendMoveLeft);
 			this.tpErrorTrend.Controls.Add(this.btnModuleErrorTrendMoveRight);
 			this.tpErrorTrend.Controls.Add(this.label3);
@@ -854,23 +854,23 @@ namespace PredInterface.Forms
 			this.btnRestoreDefaultErrorTrendModuleList.Text = "Restore Default Column List";
 			this.btnRestoreDefaultErrorTrendModuleList.Click += new System.EventHandler(this.btnRestoreDefaultModuleList_Click);
 			// 
-			// button7
+			// btnModuleErrorTrendMoveDown
 			// 
-			this.button7.Location = new System.Drawing.Point(360, 176);
-			this.button7.Name = "button7";
-			this.button7.Size = new System.Drawing.Size(24, 23);
-			this.button7.TabIndex = 25;
-			this.button7.Text = "\\/";
-			this.button7.Click += new System.EventHandler(this.btnModuleMoveDown_Click);
+			this.btnModuleErrorTrendMoveDown.Location = new System.Drawing.Point(360, 176);
+			this.btnModuleErrorTrendMoveDown.Name = "btnModuleErrorTrendMoveDown";
+			this.btnModuleErrorTrendMoveDown.Size = new System.Drawing.Size(24, 23);
+			this.btnModuleErrorTrendMoveDown.TabIndex = 25;
+			this.btnModuleErrorTrendMoveDown.Text = "\\/";
+			this.btnModuleErrorTrendMoveDown.Click += new System.EventHandler(this.btnModuleMoveDown_Click);
 			// 
-			// button8
+			// btnModuleErrorTrendMoveUp
 			// 
-			this.button8.Location = new System.Drawing.Point(360, 40);
-			this.button8.Name = "button8";
-			this.button8.Size = new System.Drawing.Size(24, 23);
-			this.button8.TabIndex = 24;
-			this.button8.Text = "/\\";
-			this.button8.Click += new System.EventHandler(this.btnModuleMoveUp_Click);
+			this.btnModuleErrorTrendMoveUp.Location = new System.Drawing.Point(360, 40);
+			this.btnModuleErrorTrendMoveUp.Name = "btnModuleErrorTrendMoveUp";
+			this.btnModuleErrorTrendMoveUp.Size = new System.Drawing.Size(24, 23);
+			this.btnModuleErrorTrendMoveUp.TabIndex = 24;
+			this.btnModuleErrorTrendMoveUp.Text = "/\\";
+			this.btnModuleErrorTrendMoveUp.Click += new System.EventHandler(this.btnModuleMoveUp_Click);
 			// 
 			// btnModuleErrorTrendMoveLeft
 			// 
@@ -1403,8 +1403,9 @@ namespace PredInterface.Forms
 			ListBox to = null;
 
 			// Each module tab's buttons share one handler, and the sender picks the list pair. Any
-			// sender that does not match is treated as the Error Trend tab. This is how button7
-			// and button8 reach the Error Trend lists in the up and down handlers.
+			// sender that does not match is treated as the Error Trend tab. This is how
+			// btnModuleErrorTrendMoveUp and btnModuleErrorTrendMoveDown reach the Error Trend lists
+			// in the up and down handlers.
 			if(sender.Equals(this.btnModuleStandardMoveLeft))
 			{//Module Standard
 				from = this.lbModuleStandardDisplayedColumns;
