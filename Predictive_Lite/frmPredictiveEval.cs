@@ -1257,8 +1257,8 @@ namespace Predictive_Lite
 			{
 				// The level comes from the tree node that the list item points to, so a report
 				// matches what opening that item would show.
-				PredBase.Classes.Level levels = ((PTreeNode) ((LevelListViewItem) lvLevels.SelectedItems[0]).Node).levels;
-				myProject.DisplayLevelReport (levels, dlgPrint.PrinterSettings, dlgPageSetup.PageSettings, PredInterface.Classes.ProductLine.Products.Lite);
+				PredBase.Classes.Level level = ((PTreeNode) ((LevelListViewItem) lvLevels.SelectedItems[0]).Node).levels;
+				myProject.DisplayLevelReport (level, dlgPrint.PrinterSettings, dlgPageSetup.PageSettings, PredInterface.Classes.ProductLine.Products.Lite);
 			}
 		}
 		#endregion
